@@ -77,12 +77,15 @@ namespace WindowsApplication1 {
 
 			// Item 0 of the preview toolbar is replaced with this form's print button, and a
 			// page-setup button is added. This relies on the dialog's toolbar being Controls[1].
-			ToolStrip pvts = (ToolStrip)printPreviewDialog1.Controls[1];
-			pvts.Items.RemoveAt(0);
-			pvts.Items.Insert(0, tsb_print);
-			pvts.Items.Insert(1, tsb_preview);
+			ToolStrip pvts = printPreviewDialog1.Controls[1] as ToolStrip;
+			if (pvts != null) {
+				pvts.Items.RemoveAt(0);
+				pvts.Items.Insert(0, tsb_print);
+				pvts.Items.Insert(1, tsb_preview);
+			}
 
 			prtSets = new PrinterSettings();
+			StartByOptions(this.Args);
 		}
 
 		private void ControlSelect_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e) {
@@ -697,6 +700,10 @@ namespace WindowsApplication1 {
 				dc.ParentBounds = parentBounds;
 			}
 			this.pictureBox1.Refresh();
+		}
+
+		private int CalcZoom(double origin, double zoom) {
+			return CalcZoom(origin, zoom, ZOOM_NORMAL);
 		}
 
 		private int CalcZoom(double origin, double oldZoom, double newZoom) {

@@ -290,8 +290,8 @@ namespace WindowsApplication1
                 {
                     gIsPrintPreview = false;
                     //1インチはハードマージン(プリンタにより差がある)
-                    int iX = printDialog1.Document.DefaultPageSettings.HardMarginX;
-                    int iY = printDialog1.Document.DefaultPageSettings.HardMarginY;
+                    float iX = printDialog1.Document.DefaultPageSettings.HardMarginX;
+                    float iY = printDialog1.Document.DefaultPageSettings.HardMarginY;
 
                     // The settings chosen in the dialog are kept in prtSets, so the next page
                     // setup or print starts from them.
@@ -637,7 +637,7 @@ namespace WindowsApplication1
         /// included. Rows may differ in length. Any exception, such as a missing file or a
         /// malformed quoted field, makes it return null instead of throwing.
         /// </summary>
-        private IList csvParser(string csvFilename)
+        internal static IList csvParser(string csvFilename)
         {
             IList retList = new ArrayList();
             try

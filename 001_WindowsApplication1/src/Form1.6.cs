@@ -547,7 +547,7 @@ namespace WindowsApplication1
                 #region ファイル解凍
                 // Entry names are read as Shift_JIS to match MakeZipFile, so Japanese file names
                 // survive the round trip.
-                using (Ionic.Zip.ZipFile myZip = Ionic.Zip.ZipFile.Read(sZipFile, System.Text.Encoding.GetEncoding("shift_jis")))
+                using (Ionic.Zip.ZipFile myZip = Ionic.Zip.ZipFile.Read(sZipFile, new Ionic.Zip.ReadOptions { Encoding = System.Text.Encoding.GetEncoding("shift_jis") }))
                 {
                     try
                     {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Npgsql;
-using WindowsControlLibrary1;
 
 using DocControlLib;
 using Ionic.Zip;
@@ -351,11 +350,26 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
         /// <summary>
         /// Identifier check for names that are concatenated into SQL.
         /// </summary>
-        private static bool IsSqlIdentifier(string name)
+        internal static bool IsSqlIdentifier(string name)
         {
             // Accepts a letter or underscore followed by letters, digits, _ or $, with at most one
             // dot qualifier. "DS00023.UKEBI_DAY" passes; "A B", "A;B" and null fail.
             return name != null && Regex.IsMatch(name, @"^[\p{L}_][\p{L}\p{N}_$]*(\.[\p{L}_][\p{L}\p{N}_$]*)?$");
+        }
+        /// <summary>
+        /// WOLFDB.ini から WOLF DB の接続文字列を作る (Form3, Form10 も使用)。
+        /// </summary>
+        internal static string WolfConnectionString()
+        {
+            StringBuilder strIP = new StringBuilder(1024);
+            StringBuilder strID = new StringBuilder(1024);
+            StringBuilder strPass = new StringBuilder(1024);
+            GetPrivateProfileString("基本動作設定", "DB_SERVER_IP", "localhost", strIP, (uint)strIP.Capacity, Application.StartupPath + @"\WOLFDB.ini");
+            GetPrivateProfileString("基本動作設定", "DB_USER_ID", "postgres", strID, (uint)strID.Capacity, Application.StartupPath + @"\WOLFDB.ini");
+            GetPrivateProfileString("基本動作設定", "DB_SERVER_PASS", "postgres", strPass, (uint)strPass.Capacity, Application.StartupPath + @"\WOLFDB.ini");
+            // The port and database name are fixed; only host, user and password come from the
+            // ini file. Each one falls back to its default when the key is absent.
+            return "Server=" + strIP + ";Port=5432;User Id=" + strID + ";Password=" + strPass + ";Database=wolf";
         }
         private void ConnectWolfDB()
         {
@@ -363,15 +377,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 conn = new NpgsqlConnection();
 
-                StringBuilder strIP = new StringBuilder(1024);
-                StringBuilder strID = new StringBuilder(1024);
-                StringBuilder strPass = new StringBuilder(1024);
-                GetPrivateProfileString("基本動作設定", "DB_SERVER_IP", "localhost", strIP, (uint)strIP.Capacity, Application.StartupPath + @"\WOLFDB.ini");
-                GetPrivateProfileString("基本動作設定", "DB_USER_ID", "postgres", strID, (uint)strID.Capacity, Application.StartupPath + @"\WOLFDB.ini");
-                GetPrivateProfileString("基本動作設定", "DB_SERVER_PASS", "postgres", strPass, (uint)strPass.Capacity, Application.StartupPath + @"\WOLFDB.ini");
-                // The port and database name are fixed; only host, user and password come from the
-                // ini file. Each one falls back to its default when the key is absent.
-                conn = new NpgsqlConnection("Server=" + strIP + ";Port=5432;User Id=" + strID + ";Password=" + strPass + ";Database=wolf");
+                conn = new NpgsqlConnection(WolfConnectionString());
                 conn.Open();
             }
             catch (Exception e)

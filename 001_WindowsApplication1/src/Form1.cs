@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Drawing.Design;
 using DocControlLib;
 using System.Drawing.Printing;
-using WindowsControlLibrary1;
 using System.Text;
 using Ionic.Zip;
 using System.Xml.XPath;
@@ -271,7 +270,7 @@ namespace WindowsApplication1
         /// <summary>
         /// Holds the settings for the checkbox drag that is in progress.
         /// </summary>
-        private CheckBoxOnGraphic checkBoxInfo = new CheckBoxOnGraphic();
+        private CheckBoxOnGraphic checkBoxInfo;
         private IList boxInfoList;
 
         #endregion
@@ -283,7 +282,7 @@ namespace WindowsApplication1
         /// <summary>
         /// Holds the settings for the single-digit block drag, used in 1桁項目自動配置モード.
         /// </summary>
-        private BlockBoxOnGraphic blockBoxInfo = new BlockBoxOnGraphic();
+        private BlockBoxOnGraphic blockBoxInfo;
 
         // ブロック用リスト
         private IList blockboxInfoList;

@@ -2127,47 +2127,51 @@ namespace DocControlLib
 					}
 					this.Parent.Refresh();
 				} else {
-					// Binding fills its details from the menu tag "Field,Table,PmKey,Convert", and
-					// clearing empties them all. Either way the one-character cell settings are
-					// reset.
-					ToolStripMenuItem oItem = (ToolStripMenuItem)sender;
-
-					if (oItem.Tag != null && oItem.Tag.ToString() == "CLEAR_BIND") {
-						this.DataBind = "";
-						this.FieldName = "";
-						this.TableName = "";
-                        this.PrimaryKey = "";
-                        this.ConvertString = "";
-						this.DisplayForm = 0;
-					} else {
-						//選択されたﾒﾆｭｰアイテムにバインド処理を行う
-						this.DataBind = oItem.Text;
-
-						//項目情報TagテキストをArrayにして格納
-						// カンマで配列に格納
-						char[] separator = { ',' };
-						if (oItem.Tag != null) {
-							string[] arr = oItem.Tag.ToString().Split(separator);
-							//格納項目数が4つある場合は情報認識
-							if (arr.Length >= 4) {
-								this.FieldName = arr[0].ToString();
-								this.TableName = arr[1].ToString();
-								this.PrimaryKey = arr[2].ToString();
-                                this.ConvertString = arr[3].ToString();
-								if (this.FieldName == "生年月日") {
-									this.DisplayForm = 2;
-									this.DateFormat = "YYYY/MM/DD";
-								}
-							}
-						}
-					}
-					this.StringIndex = -1;
-					this.SetRight = false;
-					this.マス1文字右詰めToolStripMenuItem.Checked = false;
+					BindItem((ToolStripMenuItem)sender);
 					this.Parent.Refresh();
 				}
 			} catch {
 			}
+		}
+
+		/// <summary>
+		/// Binding fills its details from the menu tag "Field,Table,PmKey,Convert", and
+		/// clearing empties them all. Either way the one-character cell settings are
+		/// reset.
+		/// </summary>
+		internal void BindItem(ToolStripMenuItem oItem) {
+			if (oItem.Tag != null && oItem.Tag.ToString() == "CLEAR_BIND") {
+				this.DataBind = "";
+				this.FieldName = "";
+				this.TableName = "";
+                        this.PrimaryKey = "";
+                        this.ConvertString = "";
+				this.DisplayForm = 0;
+			} else {
+				//選択されたﾒﾆｭｰアイテムにバインド処理を行う
+				this.DataBind = oItem.Text;
+
+				//項目情報TagテキストをArrayにして格納
+				// カンマで配列に格納
+				char[] separator = { ',' };
+				if (oItem.Tag != null) {
+					string[] arr = oItem.Tag.ToString().Split(separator);
+					//格納項目数が4つある場合は情報認識
+					if (arr.Length >= 4) {
+						this.FieldName = arr[0].ToString();
+						this.TableName = arr[1].ToString();
+						this.PrimaryKey = arr[2].ToString();
+                                this.ConvertString = arr[3].ToString();
+						if (this.FieldName == "生年月日") {
+							this.DisplayForm = 2;
+							this.DateFormat = "YYYY/MM/DD";
+						}
+					}
+				}
+			}
+			this.StringIndex = -1;
+			this.SetRight = false;
+			this.マス1文字右詰めToolStripMenuItem.Checked = false;
 		}
 
 		#region 1文字づくしする機能専用のメニューイベントＨａｎｄｌｅｒ

@@ -1997,7 +1997,7 @@ namespace DocControlLib
 
 		private void Valid_横位置設定()
 		{
-			this.Invalidate(this.TopLevelControl.Region, true);
+			this.Invalidate(true);
 			// With even spacing the character pitch is worked out from the width, so the pitch
 			// controls are disabled.
 			checkBox標準の文字ﾋﾟｯﾁ.Enabled = !radioButton横均等.Checked;
@@ -2009,8 +2009,8 @@ namespace DocControlLib
 
 		private void Valid_縦位置設定()
 		{
-			this.Invalidate(this.TopLevelControl.Region, true);
-			this.Invalidate(this.TopLevelControl.Region, true);
+			this.Invalidate(true);
+			this.Invalidate(true);
 			checkBox標準の行ﾋﾟｯﾁ.Enabled = !radioButton縦均等.Checked;
 			label行ﾋﾟｯﾁ.Enabled = !radioButton縦均等.Checked;
 			textBox行ﾋﾟｯﾁ.Enabled = !radioButton縦均等.Checked;
@@ -2020,7 +2020,7 @@ namespace DocControlLib
 
 		private void Valid_ﾋﾟｯﾁ設定()
 		{
-			this.Invalidate(this.TopLevelControl.Region, true);
+			this.Invalidate(true);
 			// Fitting the text to the frame cancels both fixed pitches: both are set to "0" and
 			// their default boxes are cleared.
 			if (checkBox指定した範囲で配置する.Checked)

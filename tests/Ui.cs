@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BrilelixTests
+{
+	/// <summary>
+	/// Drives WinForms controls as a user's input would: events go through the controls' own
+	/// protected On* methods, and modal dialogs are answered from a timer while they are open.
+	/// </summary>
+	static class Ui
+	{
+		// The code looks for its data files beside the running program, which is the test host here.
+		static Ui()
+		{
+			System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBItemList.xml"),
+				System.IO.Path.Combine(Application.StartupPath, "DBItemList.xml"), true);
+		}
+
+		public static void Fire(Control c, string evt, EventArgs e)
+		{
+			c.GetType().GetMethod("On" + evt, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+				.Invoke(c, new object[] { e });
+		}
+
+		public static void Mouse(Control c, string evt, int x, int y, MouseButtons b = MouseButtons.Left)
+		{
+			Fire(c, evt, new MouseEventArgs(b, evt == "MouseMove" ? 0 : 1, x, y, 0));
+		}
+
+		public static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType) {
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null) return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(name);
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).First();
+		}
+
+		/// <summary>Runs show() and answers each modal form of type T that opens meanwhile with answer.</summary>
+		public static void Modal<T>(Action show, Action<T> answer) where T : Form
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+				if (f != null) {
+					timer.Stop();
+					answer(f);
+					if (f.Visible) f.Close();
+				}
+			};
+			timer.Start();
+			try { show(); } finally { timer.Stop(); timer.Dispose(); }
+		}
+
+		public static PictureBox Sheet(out Form host)
+		{
+			host = new Form { Width = 900, Height = 1000 };
+			PictureBox pb = new PictureBox { Width = 800, Height = 900, Image = new System.Drawing.Bitmap(800, 900) };
+			host.Controls.Add(pb);
+			host.Show();
+			Application.DoEvents();
+			return pb;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# Installs what is missing (Debian packages, NuGet restore), builds and runs every test.
+# Ends with the line "N passed, N failed".
+set -u
+cd "$(dirname "$0")/.."
+[ "$(id -u)" = 0 ] && SUDO= || SUDO=sudo
+missing=
+for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev; do
+	dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
+done
+if [ -n "$missing" ]; then
+	$SUDO apt-get update -qq && DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq $missing >/dev/null || exit 1
+fi
+xvfb=
+if [ -z "${DISPLAY:-}" ]; then
+	Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>/tmp/brilelix-display.txt 2>/dev/null &
+	xvfb=$!
+	for i in $(seq 50); do [ -s /tmp/brilelix-display.txt ] && break; sleep 0.2; done
+	export DISPLAY=":$(cat /tmp/brilelix-display.txt)"
+fi
+export LANG=C.UTF-8 MONO_IOMAP=all
+rm -rf tests/TestResults
+dotnet test tests/Tests.csproj --logger "trx;LogFileName=results.trx" --results-directory tests/TestResults
+rc=$?
+[ -n "$xvfb" ] && kill "$xvfb"
+counters=$(grep -o '<Counters [^>]*>' tests/TestResults/results.trx 2>/dev/null)
+passed=$(echo "$counters" | sed -n 's/.* passed="\([0-9]*\)".*/\1/p')
+failed=$(echo "$counters" | sed -n 's/.* failed="\([0-9]*\)".*/\1/p')
+echo "${passed:-0} passed, ${failed:-0} failed"
+[ "${passed:-0}" -gt 0 ] || rc=1
+exit $rc
