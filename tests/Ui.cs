@@ -62,6 +62,30 @@ namespace BrilelixTests
 			try { show(); } finally { timer.Stop(); timer.Dispose(); }
 		}
 
+		/// <summary>Calls a method of o by name, private ones included.</summary>
+		public static object Call(object o, string name, params object[] args)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType) {
+				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+				if (m != null) {
+					try { return m.Invoke(o, args); }
+					catch (TargetInvocationException e) { throw e.InnerException; }
+				}
+			}
+			throw new MissingMethodException(name);
+		}
+
+		/// <summary>The main window as Main starts it, with the given command-line arguments after the program path.</summary>
+		public static WindowsApplication1.Form1 MainWindow(params string[] args)
+		{
+			WindowsApplication1.Form1 f = new WindowsApplication1.Form1();
+			f.Args = new[] { "WindowsApplication1.exe" }.Concat(args).ToArray();
+			f.Show();
+			Application.DoEvents();
+			return f;
+		}
+
 		public static PictureBox Sheet(out Form host)
 		{
 			host = new Form { Width = 900, Height = 1000 };
