@@ -95,5 +95,21 @@ namespace BrilelixTests
 			Application.DoEvents();
 			return pb;
 		}
+
+		/// <summary>As Modal, for forms Mono keeps internal: "MessageBoxForm" for MessageBox.</summary>
+		public static void Modal(string type, Action show, Action<Form> answer)
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
+				if (f != null) {
+					timer.Stop();
+					answer(f);
+					if (f.Visible) f.Close();
+				}
+			};
+			timer.Start();
+			try { show(); } finally { timer.Stop(); timer.Dispose(); }
+		}
 	}
 }

@@ -5,7 +5,7 @@ set -u
 cd "$(dirname "$0")/.."
 [ "$(id -u)" = 0 ] && SUDO= || SUDO=sudo
 missing=
-for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev; do
+for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev cups printer-driver-cups-pdf poppler-utils; do
 	dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 done
 if [ -n "$missing" ]; then
@@ -18,11 +18,21 @@ if [ -z "${DISPLAY:-}" ]; then
 	for i in $(seq 50); do [ -s /tmp/brilelix-display.txt ] && break; sleep 0.2; done
 	export DISPLAY=":$(cat /tmp/brilelix-display.txt)"
 fi
+# The printer: a CUPS queue "PDF" (cups-pdf writes each job to ~/PDF), made the default.
+cupsd=
+if [ "$(lpstat -r 2>/dev/null)" != "scheduler is running" ]; then
+	$SUDO /usr/sbin/cupsd -f &
+	cupsd=$!
+	for i in $(seq 50); do [ "$(lpstat -r 2>/dev/null)" = "scheduler is running" ] && break; sleep 0.2; done
+fi
+lpstat -p PDF >/dev/null 2>&1 || $SUDO lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+$SUDO lpadmin -d PDF
 export LANG=C.UTF-8 MONO_IOMAP=all
 rm -rf tests/TestResults
 dotnet test tests/Tests.csproj --logger "trx;LogFileName=results.trx" --results-directory tests/TestResults
 rc=$?
 [ -n "$xvfb" ] && kill "$xvfb"
+[ -n "$cupsd" ] && $SUDO kill "$cupsd"
 counters=$(grep -o '<Counters [^>]*>' tests/TestResults/results.trx 2>/dev/null)
 passed=$(echo "$counters" | sed -n 's/.* passed="\([0-9]*\)".*/\1/p')
 failed=$(echo "$counters" | sed -n 's/.* failed="\([0-9]*\)".*/\1/p')

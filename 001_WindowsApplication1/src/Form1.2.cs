@@ -83,6 +83,23 @@ namespace WindowsApplication1 {
 				pvts.Items.Insert(0, tsb_print);
 				pvts.Items.Insert(1, tsb_preview);
 			}
+			// Under Mono the toolbar is an old ToolBar in Controls[0]; a button gets its place only
+			// after Add and Remove, and its Tag carries the button it stands for.
+			ToolBar pvtb = printPreviewDialog1.Controls[0] as ToolBar;
+			if (pvts == null && pvtb != null) {
+				pvtb.Buttons.RemoveAt(0);
+				foreach (ToolStripButton b in new ToolStripButton[] { tsb_preview, tsb_print }) {
+					ToolBarButton tbb = new ToolBarButton();
+					tbb.Text = b.ToolTipText;
+					tbb.Tag = b;
+					pvtb.Buttons.Add(tbb);
+					pvtb.Buttons.Remove(tbb);
+					pvtb.Buttons.Insert(0, tbb);
+				}
+				pvtb.ButtonClick += delegate(object s, ToolBarButtonClickEventArgs a) {
+					if (a.Button.Tag is ToolStripButton) ((ToolStripButton)a.Button.Tag).PerformClick();
+				};
+			}
 
 			prtSets = new PrinterSettings();
 			StartByOptions(this.Args);

@@ -1005,7 +1005,8 @@ namespace WindowsApplication1
         void pd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Display;
-            e.Graphics.PageScale = gScale;
+            // libgdiplus ignores PageScale in Display units; a world scale is the same on .NET.
+            e.Graphics.ScaleTransform(gScale, gScale);
             e.Graphics.Clear(Color.White);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -1107,10 +1108,10 @@ namespace WindowsApplication1
                 }
             }
 
-            e.Graphics.DrawImage(gPrintImage,
-                                gPageSize,
-                                imgFrameSize,
-                                System.Drawing.GraphicsUnit.Pixel);
+            // The frame is drawn by clipping: under Mono, DrawImage with a source rectangle
+            // prints 100/72 too large.
+            e.Graphics.SetClip(gPageSize);
+            e.Graphics.DrawImage(gPrintImage, gPageSize.X - imgFrameSize.X, gPageSize.Y - imgFrameSize.Y, gPrintImage.Width, gPrintImage.Height);
 
             if (gPageMax > 1)
             {
