@@ -62,7 +62,7 @@ namespace WindowsApplication1
                 sFile = sFileName.Substring(0, sFileName.LastIndexOf('.')) + ".bmp";
 
 
-                sWriteFile = sTempFolder + sFile.Substring(sFile.LastIndexOf('\\'));
+                sWriteFile = sTempFolder + "\\" + System.IO.Path.GetFileName(sFile);
                 // コピー元と同じだった時は、コピーしない
                 if (sWriteFile != psImageFileName)
                 {
@@ -70,12 +70,12 @@ namespace WindowsApplication1
                 }
                 // The stored ImageFile text keeps its leading backslash, for example "\Form.bmp".
                 // It is only a name inside the archive, never a full path.
-                sFile = sFile.Substring(sFile.LastIndexOf('\\'));
+                sFile = "\\" + System.IO.Path.GetFileName(sFile);
             }
             else
             {
                 // ドキュメントで出力した時は、DOCUMENTの絵を張り付ける
-                sWriteFile = sTempFolder + psImageFileName.Substring(psImageFileName.LastIndexOf('\\'));
+                sWriteFile = sTempFolder + "\\" + System.IO.Path.GetFileName(psImageFileName);
 
                 // コピー元と同じだった時は、コピーしない
                 if (psImageFileName != sWriteFile)
@@ -83,7 +83,7 @@ namespace WindowsApplication1
                     System.IO.File.Copy(psImageFileName, sWriteFile, true);
                 }
 
-                sFile = psImageFileName.Substring(psImageFileName.LastIndexOf('\\'));
+                sFile = "\\" + System.IO.Path.GetFileName(psImageFileName);
             }
             System.Xml.XmlText xText2 = xDoc.CreateTextNode(sFile);
             el2.AppendChild(xText2);
@@ -482,10 +482,10 @@ namespace WindowsApplication1
                 // The XML entry is named after the template. For example, "Form.wdd" becomes
                 // "Temp\Form.xml", which is the entry ExtractZip later looks for.
                 String sTempXmlFileName = sFileName.Substring(0, sFileName.LastIndexOf('.')) + ".xml";
-                sTempXmlFileName = sTempFolder + sTempXmlFileName.Substring(sTempXmlFileName.LastIndexOf("\\"));
+                sTempXmlFileName = sTempFolder + "\\" + System.IO.Path.GetFileName(sTempXmlFileName);
                 // sWriteFile already lies in Temp, so this yields the same path. It is the BMP
                 // that gets zipped next to the XML.
-                string sTempBMPFile = sTempFolder + sWriteFile.Substring(sWriteFile.LastIndexOf('\\'));
+                string sTempBMPFile = sTempFolder + "\\" + System.IO.Path.GetFileName(sWriteFile);
 
                 xDoc.Save(sTempXmlFileName);
 
@@ -612,7 +612,7 @@ namespace WindowsApplication1
         {
             try
             {
-                string sBase = System.IO.Path.GetFullPath(sFolder).TrimEnd('\\', '/') + "\\";
+                string sBase = System.IO.Path.GetFullPath(sFolder).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
                 string sFull = System.IO.Path.GetFullPath(sPath);
                 return sFull.StartsWith(sBase, StringComparison.OrdinalIgnoreCase);
             }
@@ -654,7 +654,7 @@ namespace WindowsApplication1
                     String sTempFeild;
                     sTempFeild = sFileName;
                     
-                        int idx = sTempFeild.LastIndexOf("\\");
+                        int idx = sTempFeild.LastIndexOfAny(new char[] { '\\', '/' });
                         if (idx >= 0)
                         {
                             // Only the bare file name of the template is kept, and it is combined
@@ -837,7 +837,7 @@ namespace WindowsApplication1
                 {
                     //------------解凍の問題------------
                     // コピーしたファイルを指定していないので正しく解凍されていなかった
-                    String sTempZip = sTempFolder + sFileName.Substring(sFileName.LastIndexOf('\\'));
+                    String sTempZip = sTempFolder + "\\" + System.IO.Path.GetFileName(sFileName);
                     // The archive is extracted from a copy in Temp rather than from its original
                     // location.
                     System.IO.File.Copy(sFileName, sTempZip, true);

@@ -44,7 +44,7 @@ namespace WindowsApplication1
 				if(isZip)
 				{
 					// 一時フォルダにコピー
-					string tempfileName = tempPath + sFileName.Substring(sFileName.LastIndexOf('\\'));
+					string tempfileName = tempPath + "\\" + Path.GetFileName(sFileName);
 					File.Copy(sFileName, tempfileName, true);
 					// 解凍
 					string unzipFile = ExtractZip(tempfileName, tempPath);
@@ -107,7 +107,7 @@ namespace WindowsApplication1
 						// Unzipped files look for the image next to the XML file itself; the
 						// folder stored in the file is ignored and only its last segment,
 						// including the backslash, is kept.
-						psImageFileName = sFileName.Substring(0, sFileName.LastIndexOf('\\')) + psImageFileName.Substring(psImageFileName.LastIndexOf('\\'));
+						psImageFileName = Path.GetDirectoryName(sFileName) + "\\" + Path.GetFileName(psImageFileName);
 					}
 					
 					
@@ -131,7 +131,7 @@ namespace WindowsApplication1
 							{
 								// The image is looked for in the folder of the template the user
 								// picked, under the same file name as before.
-								psImageFileName = selectAxsTemplate.FileName.Substring(0, selectAxsTemplate.FileName.LastIndexOf("\\")) + psImageFileName.Substring(psImageFileName.LastIndexOf("\\"));
+								psImageFileName = Path.GetDirectoryName(selectAxsTemplate.FileName) + "\\" + Path.GetFileName(psImageFileName);
 								if(System.IO.File.Exists(psImageFileName))
 								{
 									var imageStream = System.IO.File.OpenRead(psImageFileName);
@@ -189,7 +189,7 @@ namespace WindowsApplication1
 					// テンプレートの高さ
 					XmlAttribute wdtHeightPercent = wdtImageFile.Attributes["HeightPercent"];
 					if(wdtHeightPercent != null) {
-						gHeightPercent = int.Parse(wdtHeightPercent.InnerText);
+						gHeightPercent = float.Parse(wdtHeightPercent.InnerText);
 					} else {
 						gHeightPercent = 100;
 					}
@@ -197,7 +197,7 @@ namespace WindowsApplication1
 					// テンプレートの幅
 					XmlAttribute wdtWidthPercent = wdtImageFile.Attributes["WidthPercent"];
 					if(wdtWidthPercent != null) {
-						gWidthPercent = int.Parse(wdtWidthPercent.InnerText);
+						gWidthPercent = float.Parse(wdtWidthPercent.InnerText);
 					} else {
 						gWidthPercent = 100;
 					}
@@ -419,7 +419,7 @@ namespace WindowsApplication1
 				if(isZip)
 				{
 					// 一時フォルダにコピー
-					string tempfileName = tempPath + sFileName.Substring(sFileName.LastIndexOf('\\'));
+					string tempfileName = tempPath + "\\" + Path.GetFileName(sFileName);
 					File.Copy(sFileName, tempfileName, true);
 					// 解凍
 					string unzipFile = ExtractZip(tempfileName, tempPath);
@@ -505,7 +505,7 @@ namespace WindowsApplication1
 				if(isZip)
 				{
 					// 一時フォルダにコピー
-					string tempfileName = tempPath + sFileName.Substring(sFileName.LastIndexOf('\\'));
+					string tempfileName = tempPath + "\\" + Path.GetFileName(sFileName);
 					File.Copy(sFileName, tempfileName, true);
 					// 解凍
 					string unzipFile = ExtractZip(tempfileName, tempPath);

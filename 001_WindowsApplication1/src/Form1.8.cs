@@ -673,8 +673,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 		}
         private Size GetImageSizeOrigin(string filename)
         {
-            //画像サイズ取得
-            Bitmap bmp = new Bitmap(filename);
+            //画像サイズ取得 (GetFullPath: MONO_IOMAP does not reach native code, the Temp path's '\' become '/')
+            Bitmap bmp = new Bitmap(Path.GetFullPath(filename));
             // This side effect sets the binary image for automatic field placement.
             this.ToGrayScaleImage(bmp);
             Size gImageSizeOrg = bmp.Size;

@@ -409,7 +409,7 @@ namespace WindowsApplication1
 
             graphics.DrawImage(image, new RectangleF(0f, 0f, (float)num5, (float)num6), new RectangleF((float)((int)num), (float)((int)num2), (float)num7, (float)num8), GraphicsUnit.Pixel);
             // Every capture writes to the same file name in the temp folder.
-            this.filename = Path.GetTempPath() + @"\wolfdocuty.bmp";
+            this.filename = Path.Combine(Path.GetTempPath(), "wolfdocuty.bmp");
             image2.Save(this.filename);
             this.Close();
         }
