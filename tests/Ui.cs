@@ -95,5 +95,54 @@ namespace BrilelixTests
 			Application.DoEvents();
 			return pb;
 		}
+
+		/// <summary>As Modal, for forms Mono keeps internal: "MessageBoxForm" for MessageBox.</summary>
+		public static void Modal(string type, Action show, Action<Form> answer)
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
+				if (f != null) {
+					timer.Stop();
+					answer(f);
+					if (f.Visible) f.Close();
+				}
+			};
+			timer.Start();
+			try { show(); } finally { timer.Stop(); timer.Dispose(); }
+		}
+
+		/// <summary>Runs show() and answers the file or folder dialogs that open meanwhile with paths in turn; returns the last filter.</summary>
+		public static string File(Action show, params string[] paths)
+		{
+			string filter = null;
+			System.Collections.Generic.List<Form> done = new System.Collections.Generic.List<Form>();
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm" && !done.Contains(x));
+				if (f == null || done.Count == paths.Length) return;
+				object d = Field<object>(f, "owner");
+				done.Add(f);
+				if (d is FolderBrowserDialog) {
+					((FolderBrowserDialog)d).SelectedPath = paths[done.Count - 1];
+					Field<Button>(d, "okButton").PerformClick();
+				} else {
+					filter = ((FileDialog)d).Filter;
+					Field<ComboBox>(d, "fileNameComboBox").Text = paths[done.Count - 1];
+					Field<Button>(d, "openSaveButton").PerformClick();
+				}
+			};
+			timer.Start();
+			try { show(); } finally { timer.Stop(); timer.Dispose(); }
+			return filter;
+		}
+
+		/// <summary>Runs show() and answers the MessageBox that opens meanwhile with r; returns its text.</summary>
+		public static string Message(Action show, DialogResult r = DialogResult.OK)
+		{
+			string text = null;
+			Modal("MessageBoxForm", show, f => { text = Field<string>(f, "msgbox_text"); f.DialogResult = r; });
+			return text;
+		}
 	}
 }

@@ -5,12 +5,19 @@ set -u
 cd "$(dirname "$0")/.."
 [ "$(id -u)" = 0 ] && SUDO= || SUDO=sudo
 missing=
-for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev; do
+for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev ghostscript cups printer-driver-cups-pdf; do
 	dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 done
 if [ -n "$missing" ]; then
 	$SUDO apt-get update -qq && DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq $missing >/dev/null || exit 1
 fi
+# Ghostscript's key in Mono's registry, as its Windows installer makes it: the PDF filter looks for it
+$SUDO mkdir -p "/etc/mono/registry/LocalMachine/software/gpl ghostscript"
+# a printer (a cups-pdf queue): page settings of new templates need one
+cupsd=
+pgrep -x cupsd >/dev/null || { $SUDO /usr/sbin/cupsd -f & cupsd=$!; }
+for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
+lpstat -p PDF >/dev/null 2>&1 || { $SUDO lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && $SUDO lpadmin -d PDF; }
 xvfb=
 if [ -z "${DISPLAY:-}" ]; then
 	Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>/tmp/brilelix-display.txt 2>/dev/null &
@@ -23,6 +30,7 @@ rm -rf tests/TestResults
 dotnet test tests/Tests.csproj --logger "trx;LogFileName=results.trx" --results-directory tests/TestResults
 rc=$?
 [ -n "$xvfb" ] && kill "$xvfb"
+[ -n "$cupsd" ] && $SUDO kill "$cupsd"
 counters=$(grep -o '<Counters [^>]*>' tests/TestResults/results.trx 2>/dev/null)
 passed=$(echo "$counters" | sed -n 's/.* passed="\([0-9]*\)".*/\1/p')
 failed=$(echo "$counters" | sed -n 's/.* failed="\([0-9]*\)".*/\1/p')
