@@ -5,12 +5,14 @@ set -u
 cd "$(dirname "$0")/.."
 [ "$(id -u)" = 0 ] && SUDO= || SUDO=sudo
 missing=
-for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev cups printer-driver-cups-pdf poppler-utils; do
+for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev ghostscript cups printer-driver-cups-pdf poppler-utils; do
 	dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 done
 if [ -n "$missing" ]; then
 	$SUDO apt-get update -qq && DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq $missing >/dev/null || exit 1
 fi
+# Ghostscript's key in Mono's registry, as its Windows installer makes it: the PDF filter looks for it
+$SUDO mkdir -p "/etc/mono/registry/LocalMachine/software/gpl ghostscript"
 xvfb=
 if [ -z "${DISPLAY:-}" ]; then
 	Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>/tmp/brilelix-display.txt 2>/dev/null &
@@ -18,7 +20,8 @@ if [ -z "${DISPLAY:-}" ]; then
 	for i in $(seq 50); do [ -s /tmp/brilelix-display.txt ] && break; sleep 0.2; done
 	export DISPLAY=":$(cat /tmp/brilelix-display.txt)"
 fi
-# The printer: a CUPS queue "PDF" (cups-pdf writes each job to ~/PDF), made the default.
+# The printer: a CUPS queue "PDF" (cups-pdf writes each job to ~/PDF), made the default;
+# printing and the page settings of new templates need one.
 cupsd=
 if [ "$(lpstat -r 2>/dev/null)" != "scheduler is running" ]; then
 	$SUDO /usr/sbin/cupsd -f &
