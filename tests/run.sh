@@ -5,12 +5,20 @@ set -u
 cd "$(dirname "$0")/.."
 [ "$(id -u)" = 0 ] && SUDO= || SUDO=sudo
 missing=
-for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev; do
+for p in mono-devel xvfb xauth fonts-ipafont-gothic gcc libc6-dev postgresql; do
 	dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 done
 if [ -n "$missing" ]; then
 	$SUDO apt-get update -qq && DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq $missing >/dev/null || exit 1
 fi
+# PostgreSQL without systemd: database wolf with the schema, user postgres/postgres (the program's defaults)
+pg() { $SUDO runuser -u postgres -- "$@"; }
+$SUDO pg_lsclusters -h | grep -q '^15 *main ' || $SUDO pg_createcluster 15 main >/dev/null
+$SUDO pg_ctlcluster 15 main status >/dev/null || $SUDO pg_ctlcluster 15 main start || exit 1
+pg psql -qc "ALTER USER postgres PASSWORD 'postgres'" || exit 1
+pg psql -Atc "SELECT 1 FROM pg_database WHERE datname = 'wolf'" | grep -q 1 || pg createdb wolf || exit 1
+pg psql -d wolf -Atc "SELECT to_regclass('dsm001')" | grep -q dsm001 ||
+	pg psql -q -v ON_ERROR_STOP=1 -d wolf <001_WindowsApplication1/wolf.sql || exit 1
 xvfb=
 if [ -z "${DISPLAY:-}" ]; then
 	Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>/tmp/brilelix-display.txt 2>/dev/null &

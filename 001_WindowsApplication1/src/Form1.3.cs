@@ -37,6 +37,7 @@ namespace WindowsApplication1
 			DialogResult ret = dlg.ShowDialog();
 			if (ret == DialogResult.OK)
 			{
+				dlg.FileName = MonoPath(dlg.FileName);
 				// CSVファイルに関連付けられたﾃﾝﾌﾟﾚｰﾄﾌｧｲﾙか判断する
 				if (CheckCsv(dlg.FileName) == false)
 				{

@@ -612,7 +612,8 @@ namespace WindowsApplication1
         {
             try
             {
-                string sBase = System.IO.Path.GetFullPath(sFolder).TrimEnd('\\', '/') + "\\";
+                // Under Mono (MONO_IOMAP) GetFullPath returns '/' separators
+                string sBase = System.IO.Path.GetFullPath(sFolder).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
                 string sFull = System.IO.Path.GetFullPath(sPath);
                 return sFull.StartsWith(sBase, StringComparison.OrdinalIgnoreCase);
             }

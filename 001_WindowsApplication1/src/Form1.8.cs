@@ -202,8 +202,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
                 {
                     // BMI is weight / (height/100)^2. For 60 and 170 that is 60 / 2.89, about
                     // 20.76. Rows with an empty weight or height are excluded so the casts do not
-                    // fail.
-                    sSql = "SELECT CAST(PTPHY_WEIGHT AS DEC) / ((CAST(PTPHY_HEIGHT AS DEC)/ 100) * (CAST(PTPHY_HEIGHT AS DEC)/ 100)) AS BMI FROM DS2001 WHERE PTPHY_PTID = '" + sKeyValueSql + "' AND PTPHY_WEIGHT <> '' AND PTPHY_HEIGHT <> '' ORDER BY PTPHY_SRYYMDHMS DESC";
+                    // fail. ROUND keeps the quotient within System.Decimal (Npgsql throws on more digits).
+                    sSql = "SELECT ROUND(CAST(PTPHY_WEIGHT AS DEC) / ((CAST(PTPHY_HEIGHT AS DEC)/ 100) * (CAST(PTPHY_HEIGHT AS DEC)/ 100)), 20) AS BMI FROM DS2001 WHERE PTPHY_PTID = '" + sKeyValueSql + "' AND PTPHY_WEIGHT <> '' AND PTPHY_HEIGHT <> '' ORDER BY PTPHY_SRYYMDHMS DESC";
                 }
                 else if (sField == "YAKUREKI")
                 {
@@ -472,11 +472,19 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             }
 
         }
+        /// <summary>
+        /// Mono のパス "/d/x.wdt" を "/d\x.wdt" にする (ファイル名は最後の '\' から切り出すため)。
+        /// </summary>
+        private static string MonoPath(string path)
+        {
+            return path.Contains("/") ? Path.GetDirectoryName(path) + "\\" + Path.GetFileName(path) : path;
+        }
         private void StartByOptions(string[] args)
         {
             string sPtId = "";
             string sTemplateFileName = "";
             string sExt = "";
+            args = Array.ConvertAll(args, MonoPath);
 
 			// args[0] is not read. Three entries accept "file id" or "id file". An ID with no
 			// template, given alone or with a non-template second argument, opens document mode
@@ -674,11 +682,14 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
         private Size GetImageSizeOrigin(string filename)
         {
             //画像サイズ取得
-            Bitmap bmp = new Bitmap(filename);
+            // Mono の Bitmap(string) は '\' を含むパスを開けないのでストリームから読む
+            FileStream fs = File.OpenRead(filename);
+            Bitmap bmp = new Bitmap(fs);
             // This side effect sets the binary image for automatic field placement.
             this.ToGrayScaleImage(bmp);
             Size gImageSizeOrg = bmp.Size;
             bmp.Dispose();
+            fs.Dispose();
 
             return gImageSizeOrg;
         }

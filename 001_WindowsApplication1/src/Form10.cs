@@ -147,6 +147,15 @@ namespace WindowsApplication1
             lt.Refresh();
         }
 
+        private void Form10_VisibleChanged(object sender, EventArgs e)
+        {
+            // 表示する時に現在の患者で読み直す (PatientID だけ設定されて ReLoad されない呼出しがある)
+            if (this.Visible)
+            {
+                this.ReLoad();
+            }
+        }
+
         private void Form10_FormClosing(object sender, FormClosingEventArgs e)
         {
             // ユーザーが閉じた時は隠すだけ (Form1 の終了は止めない)
@@ -230,6 +239,7 @@ namespace WindowsApplication1
             this.StartPosition = FormStartPosition.Manual;
             this.Text = "WOLFデータ";
             this.FormClosing += new FormClosingEventHandler(this.Form10_FormClosing);
+            this.VisibleChanged += new EventHandler(this.Form10_VisibleChanged);
             this.panelOption.ResumeLayout(false);
             this.panelOption.PerformLayout();
             this.ResumeLayout(false);
