@@ -202,8 +202,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
                 {
                     // BMI is weight / (height/100)^2. For 60 and 170 that is 60 / 2.89, about
                     // 20.76. Rows with an empty weight or height are excluded so the casts do not
-                    // fail.
-                    sSql = "SELECT CAST(PTPHY_WEIGHT AS DEC) / ((CAST(PTPHY_HEIGHT AS DEC)/ 100) * (CAST(PTPHY_HEIGHT AS DEC)/ 100)) AS BMI FROM DS2001 WHERE PTPHY_PTID = '" + sKeyValueSql + "' AND PTPHY_WEIGHT <> '' AND PTPHY_HEIGHT <> '' ORDER BY PTPHY_SRYYMDHMS DESC";
+                    // fail. ROUND keeps the quotient within System.Decimal (Npgsql throws on more digits).
+                    sSql = "SELECT ROUND(CAST(PTPHY_WEIGHT AS DEC) / ((CAST(PTPHY_HEIGHT AS DEC)/ 100) * (CAST(PTPHY_HEIGHT AS DEC)/ 100)), 20) AS BMI FROM DS2001 WHERE PTPHY_PTID = '" + sKeyValueSql + "' AND PTPHY_WEIGHT <> '' AND PTPHY_HEIGHT <> '' ORDER BY PTPHY_SRYYMDHMS DESC";
                 }
                 else if (sField == "YAKUREKI")
                 {
