@@ -62,24 +62,6 @@ namespace BrilelixTests
 			Ui.Mouse(c, "MouseUp", x1, y1);
 		}
 
-		/// <summary>Runs show() and closes the message box it opens; returns the message.</summary>
-		static string Message(Action show)
-		{
-			string text = null;
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += delegate {
-				Form mb = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm");
-				if (mb != null) {
-					timer.Stop();
-					text = Ui.Field<string>(mb, "msgbox_text");
-					mb.Close();
-				}
-			};
-			timer.Start();
-			try { show(); } finally { timer.Stop(); timer.Dispose(); }
-			return text;
-		}
-
 		static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
 		{
 			return items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
@@ -94,7 +76,7 @@ namespace BrilelixTests
 		public void AddsLabelCheckboxCircleAndDuplicatesTheSelected()
 		{
 			Form1 f = Template(out PictureBox pb);
-			Assert.Equal("コントロールが選択されていません。", Message(() => Click(f, "選択コントロールの複製VToolStripMenuItem")));
+			Assert.Equal("コントロールが選択されていません。", Ui.Message(() => Click(f, "選択コントロールの複製VToolStripMenuItem")));
 
 			Click(f, "ラベルテキストの追加LToolStripMenuItem");
 			Click(f, "チェックボックスの追加CToolStripMenuItem");
@@ -137,7 +119,7 @@ namespace BrilelixTests
 			Assert.InRange(tall.Width, 97, 100);
 			Assert.InRange(tall.Height, 147, 150);
 
-			Assert.StartsWith("線の上は指定できません。", Message(() => Ui.Mouse(pb, "MouseDown", 50, 75)));
+			Assert.StartsWith("線の上は指定できません。", Ui.Message(() => Ui.Mouse(pb, "MouseDown", 50, 75)));
 			Assert.Equal(2, pb.Controls.Count);
 			f.Dispose();
 		}

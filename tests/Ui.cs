@@ -49,17 +49,7 @@ namespace BrilelixTests
 		/// <summary>Runs show() and answers each modal form of type T that opens meanwhile with answer.</summary>
 		public static void Modal<T>(Action show, Action<T> answer) where T : Form
 		{
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += delegate {
-				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-				if (f != null) {
-					timer.Stop();
-					answer(f);
-					if (f.Visible) f.Close();
-				}
-			};
-			timer.Start();
-			try { show(); } finally { timer.Stop(); timer.Dispose(); }
+			Answer(f => f is T, show, f => answer((T)f));
 		}
 
 		/// <summary>Calls a method of o by name, private ones included.</summary>
@@ -99,9 +89,14 @@ namespace BrilelixTests
 		/// <summary>As Modal, for forms Mono keeps internal: "MessageBoxForm" for MessageBox.</summary>
 		public static void Modal(string type, Action show, Action<Form> answer)
 		{
+			Answer(f => f.GetType().Name == type, show, answer);
+		}
+
+		static void Answer(Func<Form, bool> match, Action show, Action<Form> answer)
+		{
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += delegate {
-				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
 				if (f != null) {
 					timer.Stop();
 					answer(f);
