@@ -134,6 +134,9 @@ namespace BrilelixTests
 			Assert.Equal(new[] { 50, 100, 150, 200 }, boxes.Select(c => c.Left));
 			Assert.All(boxes, c => Assert.Equal(new Rectangle(c.Left, 250, 15, 15), c.Bounds));
 			Assert.True(Ui.Field<ToolStripButton>(f, "toolStripButtonAutoCheck").Checked);
+			// the mode stays on; a second drag over the same boxes adds none again
+			Drag(pb, 40, 240, 260, 275);
+			Assert.Equal(4, All<CustomCheckbox>(pb).Length);
 			f.Dispose();
 		}
 

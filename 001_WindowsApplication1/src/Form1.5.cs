@@ -253,9 +253,22 @@ namespace WindowsApplication1
 					return;
 
 				foreach (CheckBoxInfo cbox in boxInfoList) {
+					Point ptCheckBox = new Point((int)((float)cbox.StartX / wX), (int)((float)cbox.StartY / wY));
+					// The size is rounded to the nearest pixel and widened by 2 so the control
+					// covers the printed box border.
+					Size szCheckBox = new Size((int)(((float)(cbox.EndX - cbox.StartX) / wX) + 0.5) + 2,
+											   (int)(((float)(cbox.EndY - cbox.StartY) / wY) + 0.5) + 2);
+
+					if (iZoomSetting != ZOOM_NORMAL) {
+						ptCheckBox.X  = CalcZoom(ptCheckBox.X,  (double)ZOOM_NORMAL, iZoomSetting);
+						ptCheckBox.Y  = CalcZoom(ptCheckBox.Y,  (double)ZOOM_NORMAL, iZoomSetting);
+						szCheckBox.Width  = CalcZoom(szCheckBox.Width,  (double)ZOOM_NORMAL, iZoomSetting);
+						szCheckBox.Height = CalcZoom(szCheckBox.Height, (double)ZOOM_NORMAL, iZoomSetting);
+					}
+
 					// Boxes that are already registered are skipped, so dragging over the same
-					// area twice does not duplicate checkboxes.
-					if (!isResiteredCheckBoxList(cbox)) {
+					// area twice does not duplicate checkboxes. They are compared in control coordinates.
+					if (!isResiteredCheckBoxList(new CheckBoxInfo(ptCheckBox.X, ptCheckBox.Y, ptCheckBox.X + szCheckBox.Width - 1, ptCheckBox.Y + szCheckBox.Height - 1))) {
 						CustomCheckbox checkBox = new CustomCheckbox();
 
 						checkBox.MouseClick += new System.Windows.Forms.MouseEventHandler(ControlSelect_MouseClick);
@@ -263,19 +276,6 @@ namespace WindowsApplication1
 
 						pictureBox1.Controls.Add(checkBox);
 						pictureBox1.Controls.SetChildIndex(checkBox, 0);
-
-						Point ptCheckBox = new Point((int)((float)cbox.StartX / wX), (int)((float)cbox.StartY / wY));
-						// The size is rounded to the nearest pixel and widened by 2 so the control
-						// covers the printed box border.
-						Size szCheckBox = new Size((int)(((float)(cbox.EndX - cbox.StartX) / wX) + 0.5) + 2,
-												   (int)(((float)(cbox.EndY - cbox.StartY) / wY) + 0.5) + 2);
-
-						if (iZoomSetting != ZOOM_NORMAL) {
-							ptCheckBox.X  = CalcZoom(ptCheckBox.X,  (double)ZOOM_NORMAL, iZoomSetting);
-							ptCheckBox.Y  = CalcZoom(ptCheckBox.Y,  (double)ZOOM_NORMAL, iZoomSetting);
-							szCheckBox.Width  = CalcZoom(szCheckBox.Width,  (double)ZOOM_NORMAL, iZoomSetting);
-							szCheckBox.Height = CalcZoom(szCheckBox.Height, (double)ZOOM_NORMAL, iZoomSetting);
-						}
 
 						checkBox.Location  = ptCheckBox;
 						checkBox.Size = szCheckBox;
