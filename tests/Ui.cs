@@ -19,6 +19,8 @@ namespace BrilelixTests
 		{
 			System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBItemList.xml"),
 				System.IO.Path.Combine(Application.StartupPath, "DBItemList.xml"), true);
+			// Mono's file dialog falls back to the desktop when the folder it remembers is gone, and says so if that is missing too.
+			System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 		}
 
 		public static void Fire(Control c, string evt, EventArgs e)
