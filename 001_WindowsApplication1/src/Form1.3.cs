@@ -552,34 +552,7 @@ namespace WindowsApplication1
 						rect1.Width -= 2.0f;
 						rect1.Height -= 2.0f;
 
-						if (ctl.CheckStyle != (int)Define.CheckStyle.RECT)
-						{
-							// 線を描く
-							Pen p = new Pen(Color.Black, (ctl.LineSize * gMag) / PRINT_ZOOM);
-
-							// チェックスタイルの指定によって分岐
-							switch (ctl.CheckStyle)
-							{
-								case (int)Define.CheckStyle.CHECK:
-									g.DrawLine(p, rect1.X, rect1.Y + rect1.Height / 2 - 1.0f,
-													rect1.X + (rect1.Width / 3) - 1.0f, rect1.Y + rect1.Height - 1.0f);
-									g.DrawLine(p, rect1.X + (rect1.Width / 3) - 1.0f, rect1.Y + rect1.Height - 1.0f,
-													rect1.X + rect1.Width - 1.0f, rect1.Y);
-									break;
-								case (int)Define.CheckStyle.CROSS:
-									g.DrawLine(p, rect1.X, rect1.Y, rect1.X + rect1.Width - 1.0f, rect1.Y + rect1.Height - 1.0f);
-									g.DrawLine(p, rect1.X, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
-									break;
-								case (int)Define.CheckStyle.SLASH:
-									g.DrawLine(p, rect1.X, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
-									break;
-							}
-							p.Dispose();
-						}
-						else
-						{
-							g.FillRectangle(Brushes.Black, rect1);
-						}
+						CustomCheckbox.DrawMark(g, rect1, ctl.CheckStyle, (ctl.LineSize * gMag) / PRINT_ZOOM);
 					}
 				}
 

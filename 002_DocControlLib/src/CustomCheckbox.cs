@@ -87,27 +87,37 @@ namespace DocControlLib
 			if (!bChecked) {
 				return;
 			}
-			//印刷（Form1.pd_PrintPage）と同じ形で描く
-			RectangleF rect1 = new RectangleF(1.0f, 1.0f, this.Width - 2.0f, this.Height - 2.0f);
-			if (iCheckStyle == (int)Define.CheckStyle.RECT) {
+			DrawMark(g, new RectangleF(1.0f, 1.0f, this.Width - 2.0f, this.Height - 2.0f), iCheckStyle, iLineSize * this.Zoom / 100);
+		}
+
+		/// <summary>
+		/// チェック印を描く（画面と印刷で共通）
+		/// </summary>
+		public static void DrawMark(Graphics g, RectangleF rect1, int checkStyle, float lineWidth) {
+			if (checkStyle != (int)Define.CheckStyle.RECT) {
+				// 線を描く
+				Pen p = new Pen(Color.Black, lineWidth);
+
+				// チェックスタイルの指定によって分岐
+				switch (checkStyle) {
+					case (int)Define.CheckStyle.CHECK:
+						g.DrawLine(p, rect1.X, rect1.Y + rect1.Height / 2 - 1.0f,
+										rect1.X + (rect1.Width / 3) - 1.0f, rect1.Y + rect1.Height - 1.0f);
+						g.DrawLine(p, rect1.X + (rect1.Width / 3) - 1.0f, rect1.Y + rect1.Height - 1.0f,
+										rect1.X + rect1.Width - 1.0f, rect1.Y);
+						break;
+					case (int)Define.CheckStyle.CROSS:
+						g.DrawLine(p, rect1.X, rect1.Y, rect1.X + rect1.Width - 1.0f, rect1.Y + rect1.Height - 1.0f);
+						g.DrawLine(p, rect1.X, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
+						break;
+					case (int)Define.CheckStyle.SLASH:
+						g.DrawLine(p, rect1.X, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
+						break;
+				}
+				p.Dispose();
+			} else {
 				g.FillRectangle(Brushes.Black, rect1);
-				return;
 			}
-			Pen p = new Pen(Color.Black, iLineSize * this.Zoom / 100);
-			switch (iCheckStyle) {
-				case (int)Define.CheckStyle.CHECK:
-					g.DrawLine(p, rect1.X, rect1.Y + rect1.Height / 2 - 1.0f, rect1.X + (rect1.Width / 3) - 1.0f, rect1.Y + rect1.Height - 1.0f);
-					g.DrawLine(p, rect1.X + (rect1.Width / 3) - 1.0f, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
-					break;
-				case (int)Define.CheckStyle.CROSS:
-					g.DrawLine(p, rect1.X, rect1.Y, rect1.X + rect1.Width - 1.0f, rect1.Y + rect1.Height - 1.0f);
-					g.DrawLine(p, rect1.X, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
-					break;
-				case (int)Define.CheckStyle.SLASH:
-					g.DrawLine(p, rect1.X, rect1.Y + rect1.Height - 1.0f, rect1.X + rect1.Width - 1.0f, rect1.Y);
-					break;
-			}
-			p.Dispose();
 		}
 
 		public override DocControl Clone() {
