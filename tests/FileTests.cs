@@ -162,6 +162,25 @@ namespace BrilelixTests
 		}
 
 		[Fact]
+		public void TemplateSavedAndOpenedAgainPrintsOnItsPaper()
+		{
+			Form1 f = Ui.MainWindow();
+			NewImage(f, "テンプレートTToolStripMenuItem", Scan("scan.png"), 0);
+			Sheet(f).Controls.Add(new LabelText { ControlName = "1", Left = 300, Top = 400, Width = 300, Height = 40, SText = "PRINTED A4" });
+			string wdt = Fresh("a4.wdt");
+			Save(f, "名前を付けて保存AToolStripMenuItem", wdt);
+			Close(f);
+
+			Form1 g = Ui.MainWindow(wdt);
+			Assert.Equal(System.Drawing.Printing.PaperKind.A4, Ui.Field<PageSetupDialog>(g, "pageSetupDialog1").PageSettings.PaperSize.Kind);
+			Bitmap page = PrintTests.Print(g).Single();
+			Assert.Equal(new Size(827, 1169), page.Size);
+			Assert.True(PrintTests.Ink(page, 60, 60, 270, 60) > 0);
+			Assert.True(PrintTests.Ink(page, 300, 400, 300, 40) > 0);
+			Close(g);
+		}
+
+		[Fact]
 		public void BackgroundChangeAndPrintAdjustmentSurviveSaveAndOpen()
 		{
 			Form1 f = Ui.MainWindow();
@@ -217,10 +236,9 @@ namespace BrilelixTests
 			digit.SetRight = true;
 			string wdt = Fresh("csv.wdt");
 			Save(f, "名前を付けて保存AToolStripMenuItem", wdt);
-			Close(f);
 
-			// new document: template, message, CSV file checked by Form8
-			Form1 d = Ui.MainWindow();
+			// new document while the template is open: template, message, CSV file checked by Form8
+			Form1 d = f;
 			Ui.Modal<Form8>(() => Ui.Message(() => Ui.File(() => Click(d, "帳票DToolStripMenuItem"), wdt, rows)), f8 => {
 				Assert.True(Ui.Find<Button>(f8, "buttonOK").Enabled);
 				Ui.Find<Button>(f8, "buttonOK").PerformClick();
@@ -238,6 +256,7 @@ namespace BrilelixTests
 			Click(d, "toolStripButtonPageStart");
 			Assert.Equal("山田", shown());
 			ToolStripTextBox page = Ui.Field<ToolStripTextBox>(d, "toolStripTextBoxPageNow");
+			Assert.Equal(40, page.Width);
 			page.Text = "2";
 			Ui.Fire(page.TextBox, "KeyDown", new KeyEventArgs(Keys.Return));
 			Assert.Equal("佐藤", shown());

@@ -15,6 +15,7 @@ namespace BrilelixTests
 	{
 		// The form is drawn at 3 image pixels per view pixel, as Form5 gives about 3.1 for A4.
 		const int M = 3;
+		const int WM_ACTIVATE = 6;
 
 		static Bitmap DrawForm()
 		{
@@ -152,7 +153,10 @@ namespace BrilelixTests
 			Assert.All(labels, l => Assert.Equal(323, l.Top));
 			Assert.False(Ui.Field<ToolStripButton>(f, "toolStripButtonControlBlock").Checked);
 
+			// a right click on a member keeps the unit and opens its menu
+			Ui.Press(labels[2], 5, 5, MouseButtons.Right);
 			ToolStripMenuItem block = Item(labels[2].ContextMenuStrip.Items, "1マス1文字設定(&1)");
+			Assert.True(block.Visible);
 			Item(Item(block.DropDownItems, "患者情報").DropDownItems, "患者ID").PerformClick();
 			Assert.Equal(new[] { 0, 1, 2, 3, 4 }, labels.Select(l => l.StringIndex));
 			Assert.All(labels, l => Assert.Equal("PTINF_PTID", l.FieldName));
@@ -179,7 +183,9 @@ namespace BrilelixTests
 			Assert.Equal(2, unit.Count);
 			Assert.Equal(0, c.Selected);
 
+			Ui.Press(b, 5, 5, MouseButtons.Right);
 			Item(Item(b.ContextMenuStrip.Items, "整列(&J)").DropDownItems, "左(&L)").PerformClick();
+			Ui.Press(a, 5, 5, MouseButtons.Right);
 			Item(Item(a.ContextMenuStrip.Items, "同じサイズに揃える(&M)").DropDownItems, "両方(&B)").PerformClick();
 			Assert.Equal(new Rectangle(130, 150, 80, 20), b.Bounds);
 			Assert.Equal(new Rectangle(130, 100, 80, 20), a.Bounds);
@@ -233,6 +239,26 @@ namespace BrilelixTests
 
 			Item(a.ContextMenuStrip.Items, "削除(&D)").PerformClick();
 			Assert.Equal(new Control[] { b }, pb.Controls.Cast<Control>());
+			f.Dispose();
+		}
+
+		[Fact]
+		public void AnEditedLabelClickedAgainIsTheFocusedOneAndIsDuplicated()
+		{
+			Form1 f = Template(out PictureBox pb);
+			Click(f, "ラベルテキストの追加LToolStripMenuItem");
+			LabelText lt = All<LabelText>(pb).Single();
+			Ui.Press(lt, 50, 20);
+			Ui.Fire(lt, "DoubleClick", EventArgs.Empty);
+			TextBox editor = Ui.Field<TextBox>(lt, "textBox1");
+			editor.Text = "PRINTED A4";
+			Ui.Fire(editor, "KeyDown", new KeyEventArgs(Keys.Return));
+			// the window is activated again (as after a message box) while the hidden editor has the focus
+			Ui.Send(f, WM_ACTIVATE, (IntPtr)1, IntPtr.Zero);
+			Ui.Press(lt, 50, 20);
+			Assert.True(lt.hasFocus);
+			Click(f, "選択コントロールの複製VToolStripMenuItem");
+			Assert.Equal(new[] { "PRINTED A4", "PRINTED A4" }, All<LabelText>(pb).Select(l => l.SText));
 			f.Dispose();
 		}
 	}

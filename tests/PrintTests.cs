@@ -45,7 +45,7 @@ namespace BrilelixTests
 
 		// Prints through the menu, the print dialog answered with a page range ("" = all pages),
 		// into a preview controller whose page images come back.
-		static Bitmap[] Print(Form1 f, string from = "", string to = "")
+		internal static Bitmap[] Print(Form1 f, string from = "", string to = "")
 		{
 			PreviewPrintController pc = new PreviewPrintController();
 			Ui.Field<PrintDocument>(f, "pd").PrintController = pc;
@@ -62,7 +62,7 @@ namespace BrilelixTests
 		}
 
 		// Dark pixels on the page (1/100 inch) inside a rectangle given in 100% view pixels (1/96 inch).
-		static int Ink(Bitmap page, int x, int y, int w, int h)
+		internal static int Ink(Bitmap page, int x, int y, int w, int h)
 		{
 			int n = 0;
 			for (int i = x * 100 / 96; i < (x + w) * 100 / 96; i++)
@@ -142,13 +142,40 @@ namespace BrilelixTests
 		{
 			Form1 f = Template(Box(Define.CheckStyle.RECT, 100, 100));
 			var opened = new System.Collections.Generic.List<object>();
+			var previewed = new System.Collections.Generic.List<bool>();
+			PrintDocument pd = Ui.Field<PrintDocument>(f, "pd");
+			pd.PrintPage += delegate { previewed.Add(pd.PrintController.IsPreview); };
 			Ui.Modal<PrintPreviewDialog>(() => Ui.Call(f, "印刷プレビューVToolStripMenuItem_Click", null, EventArgs.Empty), pv => {
 				ToolBar tb = (ToolBar)pv.Controls[0];
+				pv.Controls.OfType<PrintPreviewControl>().Single().Refresh();
 				foreach (ToolBarButton b in tb.Buttons.Cast<ToolBarButton>().Take(2))
-					Ui.Modal("DialogForm", () => Ui.Fire(tb, "ButtonClick", new ToolBarButtonClickEventArgs(b)), d => opened.Add(Ui.Field<object>(d, "owner")));
+					Ui.Modal("DialogForm", () => Ui.Fire(tb, "ButtonClick", new ToolBarButtonClickEventArgs(b)), d => {
+						opened.Add(Ui.Field<object>(d, "owner"));
+						if (opened.Count == 1) ((Button)d.AcceptButton).PerformClick();
+					});
 			});
 			Assert.IsType<PrintDialog>(opened[0]);
 			Assert.IsType<PageSetupDialog>(opened[1]);
+			// the preview's 印刷 prints to the printer
+			Assert.Equal(new[] { true, false }, previewed);
+			Close(f);
+		}
+
+		[Fact]
+		public void PreviewAfterAPrintShowsThePageAndLeavesThePrintItsController()
+		{
+			Form1 f = Template(Box(Define.CheckStyle.RECT, 100, 100));
+			Print(f);
+			PrintDocument pd = Ui.Field<PrintDocument>(f, "pd");
+			PrintController printing = pd.PrintController;
+			int[] ink = null;
+			Ui.Modal<PrintPreviewDialog>(() => Ui.Call(f, "印刷プレビューVToolStripMenuItem_Click", null, EventArgs.Empty), pv => {
+				PrintPreviewControl c = pv.Controls.OfType<PrintPreviewControl>().Single();
+				c.Refresh();
+				ink = Ui.Field<PreviewPageInfo[]>(c, "page_infos").Select(p => Ink((Bitmap)p.Image, 100, 100, 40, 40)).ToArray();
+			});
+			Assert.True(ink.Single() > 0);
+			Assert.Same(printing, pd.PrintController);
 			Close(f);
 		}
 

@@ -34,6 +34,22 @@ namespace BrilelixTests
 			Fire(c, evt, new MouseEventArgs(b, evt == "MouseMove" ? 0 : 1, x, y, 0));
 		}
 
+		/// <summary>A click as the windowing system delivers it: button down and up through c's window procedure.</summary>
+		public static void Press(Control c, int x, int y, MouseButtons b = MouseButtons.Left)
+		{
+			int down = b == MouseButtons.Right ? 0x204 : 0x201;
+			IntPtr key = (IntPtr)(b == MouseButtons.Right ? 2 : 1), at = (IntPtr)((y << 16) | x);
+			Send(c, down, key, at);
+			Send(c, down + 1, IntPtr.Zero, at);
+		}
+
+		public static void Send(Control c, int msg, IntPtr w, IntPtr l)
+		{
+			object[] m = { System.Windows.Forms.Message.Create(c.Handle, msg, w, l) };
+			typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, m);
+			Application.DoEvents();
+		}
+
 		public static T Field<T>(object o, string name)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType) {

@@ -113,7 +113,19 @@ namespace BrilelixTests
 			LabelText[] page2 = Labels((IEnumerable)Ui.Field<ArrayList>(f, "gPageContents")[1]);
 			Assert.Equal(new[] { "佐藤花子", "" }, new[] { page2[0], page2[2] }.Select(x => x.SText));
 			Assert.Equal(new[] { "本人,家族", "20251231,20261231" }, new[] { page2[2], page2[10] }.Select(Candidates));
+
+			// all pages saved from page 2: each file holds its own patient's ID
+			Ui.Field<ToolStripItem>(f, "toolStripButtonPageNext").PerformClick();
+			Ui.Modal<SaveDocSelectDialog>(() => Message(() => OpenFile(dir, () => Ui.Call(f, "上書き保存SToolStripMenuItem_Click", f, EventArgs.Empty))), s => {
+				Ui.Find<RadioButton>(s, "radioButtonAll").Checked = true;
+				Ui.Find<Button>(s, "buttonOK").PerformClick();
+			});
 			Quit(f);
+			foreach (string p in new[] { a, b }) {
+				f = Ui.MainWindow(Path.Combine(dir, "form-" + p + ".wdd"));
+				Assert.Contains("[患者番号：" + p + "]", f.Text);
+				Quit(f);
+			}
 		}
 
 		[Fact]

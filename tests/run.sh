@@ -23,20 +23,21 @@ pg psql -d wolf -Atc "SELECT to_regclass('dsm001')" | grep -q dsm001 ||
 	pg psql -q -v ON_ERROR_STOP=1 -d wolf <001_WindowsApplication1/wolf.sql || exit 1
 xvfb=
 if [ -z "${DISPLAY:-}" ]; then
+	rm -f /tmp/brilelix-display.txt
 	Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>/tmp/brilelix-display.txt 2>/dev/null &
 	xvfb=$!
 	for i in $(seq 50); do [ -s /tmp/brilelix-display.txt ] && break; sleep 0.2; done
 	export DISPLAY=":$(cat /tmp/brilelix-display.txt)"
 fi
-# The printer: a CUPS queue "PDF" (cups-pdf writes each job to ~/PDF), made the default;
-# printing and the page settings of new templates need one.
+# The printer: a CUPS queue "PDF" (cups-pdf writes each job to ~/PDF) with the stand-in PPD, made the
+# default; printing and the page settings of new templates need one.
 cupsd=
 if [ "$(lpstat -r 2>/dev/null)" != "scheduler is running" ]; then
 	$SUDO /usr/sbin/cupsd -f &
 	cupsd=$!
 	for i in $(seq 50); do [ "$(lpstat -r 2>/dev/null)" = "scheduler is running" ] && break; sleep 0.2; done
 fi
-lpstat -p PDF >/dev/null 2>&1 || $SUDO lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+$SUDO lpadmin -p PDF -E -v cups-pdf:/ -P stubs/PDF.ppd 2>/dev/null
 $SUDO lpadmin -d PDF
 export LANG=C.UTF-8 MONO_IOMAP=all
 rm -rf tests/TestResults

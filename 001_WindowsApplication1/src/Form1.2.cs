@@ -819,7 +819,12 @@ namespace WindowsApplication1 {
 						gPrintPageMax = this.prtSets.ToPage;
 						gPrintPageNow = this.prtSets.FromPage;
 					}
+					// Mono's print dialog wraps pd's controller in a status dialog, and Mono's preview then
+					// prints with it instead of its own and keeps its own afterwards. .NET restores it itself.
+					PrintController pdController = pd.PrintController;
+					pd.PrintController = new StandardPrintController();
 					this.printPreviewDialog1.ShowDialog();
+					pd.PrintController = pdController;
 				}
 				catch (Exception) {
 					MessageBox.Show("プリンタが設定されていないためプレビューできません。", "印刷設定エラー");

@@ -179,6 +179,8 @@ namespace WindowsApplication1
 					}
 
 					csvDataList = null;
+					pictureBox1.Controls.Clear();
+					gLabelTextCount = 0;
 					ReadTemplateXML_CSV(dlg.FileName, selectCSVFile, true);
 
 					// 新しいﾌｧｲﾙ名

@@ -272,6 +272,11 @@ namespace WindowsApplication1
 
                 printDialog1.PrinterSettings = prtSets;
                 printDialog1.Document = pd;
+                // Printed from Mono's preview, pd still has the preview's controller in a status dialog.
+                if (pd.PrintController is PrintControllerWithStatusDialog && pd.PrintController.IsPreview)
+                {
+                    pd.PrintController = new StandardPrintController();
+                }
                 printDialog1.Document.PrinterSettings = prtSets;
                 printDialog1.Document.DefaultPageSettings = pageSetupDialog1.PageSettings;
 

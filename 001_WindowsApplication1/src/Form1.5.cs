@@ -625,7 +625,7 @@ namespace WindowsApplication1
 		private void CreateTemplateXML(string sFileName)
 		{
 			// All children of pictureBox1 are written to the template.
-			CreateTemplateXML(sFileName, pictureBox1.Controls);
+			CreateTemplateXML(sFileName, pictureBox1.Controls, sPTID);
 			MessageBox.Show("保存しました", "BRILELIX");
 		}
 	}

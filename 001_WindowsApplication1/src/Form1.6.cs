@@ -10,7 +10,7 @@ namespace WindowsApplication1
     public partial class Form1 : System.Windows.Forms.Form
     {
         // テンプレートファイルのを「.wdd」名称XMLへ保存する
-        private void CreateTemplateXML(string sFileName, System.Collections.ICollection iControls)
+        private void CreateTemplateXML(string sFileName, System.Collections.ICollection iControls, string sPatientID)
         {
             // 砂時計
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -45,7 +45,7 @@ namespace WindowsApplication1
             {
                 System.Xml.XmlElement eld = xDoc.CreateElement("PatientID");
                 root.AppendChild(eld);
-                System.Xml.XmlText xTextD = xDoc.CreateTextNode(sPTID);
+                System.Xml.XmlText xTextD = xDoc.CreateTextNode(sPatientID);
                 eld.AppendChild(xTextD);
             }
 
@@ -693,7 +693,7 @@ namespace WindowsApplication1
                     // ".wdd" name and each save overwrites the one before.
                     fileName += ".wdd";
                     // テンプレートファイルのを「.wdd」名称XMLへ保存する
-                    CreateTemplateXML(sGetPath + fileName, (ICollection)gPageContents[i]);
+                    CreateTemplateXML(sGetPath + fileName, (ICollection)gPageContents[i], sPTIDs != null ? sPTIDs[i] : sPTID);
                 }
             }
 

@@ -471,6 +471,7 @@ namespace WindowsApplication1
             this.toolStripButtonPageLast.ToolTipText = "前ページ";
             this.toolStripButtonPageLast.Visible = false;
             this.toolStripButtonPageLast.Click += new System.EventHandler(this.toolStripButtonPageLast_Click);
+            this.toolStripTextBoxPageNow.AutoSize = false;
             this.toolStripTextBoxPageNow.Name = "toolStripTextBoxPageNow";
             this.toolStripTextBoxPageNow.Size = new System.Drawing.Size(40, 25);
             this.toolStripTextBoxPageNow.Visible = false;

@@ -116,7 +116,8 @@ namespace DocControlLib
 		}
 
 		private void Member_MouseDown(object sender, MouseEventArgs e) {
-			bActed = false;
+			//右クリックはメニュー操作なのでユニットを残す
+			bActed = e.Button == MouseButtons.Right;
 		}
 
 		/// <summary>

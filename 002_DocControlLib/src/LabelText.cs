@@ -1372,6 +1372,9 @@ namespace DocControlLib
 			if (this.bLock) {
 				return;
 			}
+			// A left press focuses the label. Mono raises Leave without a later Enter when the window
+			// is activated again, and the label keeps the focus, so the flag is set here too.
+			this.bFocus = true;
 			//開始時点で座標を記憶しとく
 			wX = e.X;
 			wY = e.Y;
