@@ -287,6 +287,11 @@ namespace BrilelixTests
 			Same(page2[3], read[3], BoxProps + " LineSize");
 			Assert.True(((LabelText)read[0]).Lock);
 			Close(g);
+
+			// a one-page document opened in the same window saves and prints one page
+			Ui.File(() => Click(d, "帳票DToolStripMenuItem1"), wdd);
+			Ui.Modal<SaveDocSelectDialog>(() => Assert.Equal("保存しました", Save(d, "上書き保存SToolStripMenuItem")), s => { });
+			Assert.Single(PrintTests.Print(d));
 			Close(d);
 		}
 	}

@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DocControlLib;
 using WindowsApplication1;
@@ -44,11 +47,12 @@ namespace BrilelixTests
 		}
 
 		// Prints through the menu, the print dialog answered with a page range ("" = all pages),
-		// into a preview controller whose page images come back.
-		internal static Bitmap[] Print(Form1 f, string from = "", string to = "")
+		// into a preview controller whose page images come back, or to the printer with the program's own controller.
+		internal static Bitmap[] Print(Form1 f, string from = "", string to = "", bool printer = false)
 		{
 			PreviewPrintController pc = new PreviewPrintController();
-			Ui.Field<PrintDocument>(f, "pd").PrintController = pc;
+			if (!printer) Ui.Field<PrintDocument>(f, "pd").PrintController = pc;
+			DateTime since = DateTime.UtcNow;
 			Ui.Modal("DialogForm", () => Ui.Call(f, "印刷PToolStripMenuItem1_Click", null, EventArgs.Empty), d => {
 				PrintDialog pdg = Ui.Field<PrintDialog>(d, "owner");
 				if (from != "") {
@@ -58,7 +62,24 @@ namespace BrilelixTests
 				}
 				((Button)d.AcceptButton).PerformClick();
 			});
-			return pc.GetPreviewPageInfo().Select(p => (Bitmap)p.Image).ToArray();
+			return printer ? Printed(since) : pc.GetPreviewPageInfo().Select(p => (Bitmap)p.Image).ToArray();
+		}
+
+		// The pages, at 100 px/inch, of the PDF that the CUPS queue PDF (cups-pdf, into ~/PDF) writes after since.
+		static Bitmap[] Printed(DateTime since)
+		{
+			string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			string png = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "brilelix-printed")).FullName;
+			long size = -1;
+			for (int i = 0; i < 150; i++) {
+				Thread.Sleep(200);
+				FileInfo pdf = Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles("*.pdf").Where(x => x.LastWriteTimeUtc >= since).OrderBy(x => x.LastWriteTimeUtc).LastOrDefault() : null;
+				if (pdf == null || pdf.Length != size) { size = pdf == null ? -1 : pdf.Length; continue; }
+				Array.ForEach(Directory.GetFiles(png), File.Delete);
+				Process.Start(new ProcessStartInfo("pdftoppm", "-r 100 -png \"" + pdf.FullName + "\" " + Path.Combine(png, "p")) { UseShellExecute = false }).WaitForExit();
+				return Directory.GetFiles(png).OrderBy(n => n).Select(n => new Bitmap(n)).ToArray();
+			}
+			throw new TimeoutException("The printer wrote no PDF.");
 		}
 
 		// Dark pixels on the page (1/100 inch) inside a rectangle given in 100% view pixels (1/96 inch).
@@ -134,6 +155,23 @@ namespace BrilelixTests
 			for (int p = 0; p < 2; p++)
 				Assert.Equal(new[] { 0, p == 0 ? 1 : 0, p == 1 ? 1 : 0 }, new[] { 100, 200, 300 }.Select(y => Math.Sign(Ink(printed[p], 100, y, 40, 40))));
 			Assert.Equal(3, Print(f).Length);
+			Close(f);
+		}
+
+		[Fact]
+		public void EveryPageOfAPrintedDocumentHasTheSizeOfTheFirst()
+		{
+			Form1 f = Template(Box(Define.CheckStyle.RECT, 100, 100));
+			Set(f, "gPageContents", new ArrayList { new ArrayList(), new ArrayList { Box(Define.CheckStyle.RECT, 100, 100) } });
+			Set(f, "gPageMax", 2);
+			Set(f, "bDocument", true);
+			Bitmap[] printed = Print(f, printer: true);
+			Assert.Equal(2, printed.Length);
+			Assert.True(Ink(printed[0], 100, 100, 40, 40) > 1000);
+			foreach (Bitmap page in printed) {
+				Assert.Equal(Ink(printed[0], 100, 100, 40, 40), Ink(page, 100, 100, 40, 40));
+				Assert.True(Blue(page, 750, 20));
+			}
 			Close(f);
 		}
 

@@ -257,7 +257,7 @@ namespace WindowsApplication1 {
 		
 		/// <summary>
 		/// ToolFlg shows the editing tools, and MenuFlg the save and print items. The page
-		/// navigation controls are always hidden here.
+		/// navigation controls are always hidden here, and the page count starts again at one page.
 		/// </summary>
 		private void ToolBarActive(bool ToolFlg, bool MenuFlg) {
 			toolStripSeparator1.Visible = MenuFlg;
@@ -287,6 +287,8 @@ namespace WindowsApplication1 {
 			this.toolStripButtonPageEnd.Visible = false;
 			this.toolStripTextBoxPageNow.Visible = false;
 			this.toolStripLabelPageMax.Visible = false;
+			gPageNow = 1;
+			gPageMax = 1;
 
 			背景画像の変更BToolStripMenuItem.Enabled = ToolFlg;
 			背景画像の印刷調整IToolStripMenuItem.Enabled = ToolFlg;

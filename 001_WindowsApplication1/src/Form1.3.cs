@@ -981,6 +981,8 @@ namespace WindowsApplication1
         {
             e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Display;
             // libgdiplus ignores PageScale in Display units; a world scale is the same on .NET.
+            // Mono hands every page the same Graphics, so the scale of the page before is reset first.
+            e.Graphics.ResetTransform();
             e.Graphics.ScaleTransform(gScale, gScale);
             e.Graphics.Clear(Color.White);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
