@@ -53,7 +53,8 @@ namespace BrilelixTests
 			PreviewPrintController pc = new PreviewPrintController();
 			if (!printer) Ui.Field<PrintDocument>(f, "pd").PrintController = pc;
 			DateTime since = DateTime.UtcNow;
-			Ui.Modal("DialogForm", () => Ui.Call(f, "印刷PToolStripMenuItem1_Click", null, EventArgs.Empty), d => {
+			// a message (the program's printing error) fails the test instead of waiting for an answer
+			Assert.Null(Ui.Message(() => Ui.Modal("DialogForm", () => Ui.Call(f, "印刷PToolStripMenuItem1_Click", null, EventArgs.Empty), d => {
 				PrintDialog pdg = Ui.Field<PrintDialog>(d, "owner");
 				if (from != "") {
 					Ui.Field<RadioButton>(pdg, "radio_pages").Checked = true;
@@ -61,7 +62,7 @@ namespace BrilelixTests
 					Ui.Field<TextBox>(pdg, "txtTo").Text = to;
 				}
 				((Button)d.AcceptButton).PerformClick();
-			});
+			})));
 			return printer ? Printed(since) : pc.GetPreviewPageInfo().Select(p => (Bitmap)p.Image).ToArray();
 		}
 

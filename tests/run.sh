@@ -41,7 +41,8 @@ $SUDO lpadmin -p PDF -E -v cups-pdf:/ -P stubs/PDF.ppd 2>/dev/null
 $SUDO lpadmin -d PDF
 export LANG=C.UTF-8 MONO_IOMAP=all
 rm -rf tests/TestResults
-dotnet test tests/Tests.csproj --logger "trx;LogFileName=results.trx" --results-directory tests/TestResults
+# a test that waits longer than 5 minutes (an unanswered dialog) ends the run and is named
+dotnet test tests/Tests.csproj --blame-hang-timeout 5m --blame-hang-dump-type none --logger "trx;LogFileName=results.trx" --results-directory tests/TestResults
 rc=$?
 [ -n "$xvfb" ] && kill "$xvfb"
 [ -n "$cupsd" ] && $SUDO kill "$cupsd"
