@@ -195,21 +195,33 @@ namespace BrilelixTests
 			Ui.Modal<AjustImage>(() => Click(f, "背景画像の印刷調整IToolStripMenuItem"), a => {
 				Ui.Find<CheckBox>(a, "checkBox縦横比固定").Checked = true;
 				Ui.Find<NumericUpDown>(a, "numericUpDown高さ").Value = 95.5m;
+				Ui.Find<CheckBox>(a, "checkBox縦横比固定").Checked = false;
+				Ui.Find<NumericUpDown>(a, "numericUpDown幅").Value = 90;
+				Ui.Find<CheckBox>(a, "checkBox縦横比固定").Checked = true;
 				Ui.Find<NumericUpDown>(a, "numericUpDown上").Value = 5;
 				Ui.Find<Button>(a, "buttonOK").PerformClick();
 			});
-			Assert.Equal(new Size(1072, 758), Sheet(f).ClientSize);
+			Assert.Equal(new Size(1010, 758), Sheet(f).ClientSize);
 			// the background change dropped the file name: 上書き保存 asks for one
 			wdt = Fresh("adjusted.wdt");
 			Save(f, "上書き保存SToolStripMenuItem", wdt);
 
 			Form1 g = Ui.MainWindow();
 			Ui.File(() => Click(g, "テンプレートTToolStripMenuItem1"), wdt);
-			Assert.Equal(95.5f, Ui.Field<float>(g, "gWidthPercent"));
+			Assert.Equal(90f, Ui.Field<float>(g, "gWidthPercent"));
 			Assert.Equal(5, Ui.Field<int>(g, "gTopPositionMm"));
-			Assert.Equal(new Size(1072, 758), Sheet(g).ClientSize);
+			Assert.Equal(new Size(1010, 758), Sheet(g).ClientSize);
 			Assert.Equal(new Size(3508, 2480), Sheet(g).Image.Size);
 			Assert.Single(Sheet(g).Controls);
+			// the dialog opens with both percentages as stored; with the ratio fixed, height carries width along
+			decimal width = 0;
+			Ui.Modal<AjustImage>(() => Click(g, "背景画像の印刷調整IToolStripMenuItem"), a => {
+				width = Ui.Find<NumericUpDown>(a, "numericUpDown幅").Value;
+				Ui.Find<NumericUpDown>(a, "numericUpDown高さ").Value = 80;
+				Ui.Find<Button>(a, "buttonOK").PerformClick();
+			});
+			Assert.Equal(90m, width);
+			Assert.Equal(80f, Ui.Field<float>(g, "gWidthPercent"));
 			Close(f);
 			Close(g);
 		}
@@ -292,6 +304,15 @@ namespace BrilelixTests
 			Ui.File(() => Click(d, "帳票DToolStripMenuItem1"), wdd);
 			Ui.Modal<SaveDocSelectDialog>(() => Assert.Equal("保存しました", Save(d, "上書き保存SToolStripMenuItem")), s => { });
 			Assert.Single(PrintTests.Print(d));
+
+			// a document whose background is not found, and no template given for it: the opening is
+			// given up, and the emptied window saves nothing over a file
+			string plain = Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "plain")).FullName, "noimage.wdd");
+			using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(wdd))
+			using (FileStream xml = File.Create(plain))
+				zip.Entries.First(x => x.FileName.EndsWith(".xml")).Extract(xml);
+			Ui.Message(() => Ui.Message(() => Ui.File(() => Click(d, "帳票DToolStripMenuItem1"), plain, plain)));
+			Assert.False(Ui.Field<ToolStripMenuItem>(d, "上書き保存SToolStripMenuItem").Enabled);
 			Close(d);
 		}
 	}

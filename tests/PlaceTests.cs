@@ -126,6 +126,40 @@ namespace BrilelixTests
 		}
 
 		[Fact]
+		public void BoxSearchesKeepInsideTheImageAndTheirState()
+		{
+			// without a gray image the search says so and finds nothing; a name never added divides into nothing
+			WolfTextBox search = new WolfTextBox { BMPWidth = 100, BMPHeight = 100 };
+			SetUpInfo wide = new SetUpInfo { priority = true };
+			Assert.Equal("画像データがありません。", Ui.Message(() => Assert.Null(search.getBox(new Point(10, 10), wide))));
+			search.BinaryImage = new byte[100, 100];
+			for (int x = 20; x < 80; x++) for (int y = 20; y < 80; y++) search.BinaryImage[x, y] = 255;
+			Assert.NotNull(search.getBox(new Point(50, 50), wide));
+			Assert.Null(search.devideBox(new Point(50, 50), "none"));
+
+			// a region between two lines reaching the top and bottom rows has no box, from either row
+			Bitmap bmp = new Bitmap(20, 20);
+			using (Graphics g = Graphics.FromImage(bmp)) {
+				g.Clear(Color.White);
+				g.FillRectangle(Brushes.Black, 5, 0, 1, 20);
+				g.FillRectangle(Brushes.Black, 15, 0, 1, 20);
+			}
+			LabelTextOnGraphic region = new LabelTextOnGraphic(bmp);
+			Assert.Null(region.GetBox(new Point(10, 19)));
+			Assert.Null(region.GetBox(new Point(10, 0)));
+		}
+
+		[Fact]
+		public void EditBoundsOfAViewNarrowerThanTheSheetLoseWhatTheOffsetPushesPastTheImage()
+		{
+			Form1 f = Template(out PictureBox pb);
+			pb.ClientSize = new Size(900, 1100);
+			typeof(Form1).GetField("gLeftPositionPx", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, 40);
+			Assert.Equal(new Rectangle(0, 0, 760, 1100), f.GetEditBounds());
+			f.Dispose();
+		}
+
+		[Fact]
 		public void DragOverARowOfBoxesPlacesOneCheckboxOnEach()
 		{
 			Form1 f = Template(out PictureBox pb);

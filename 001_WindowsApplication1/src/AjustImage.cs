@@ -517,13 +517,13 @@ namespace WindowsApplication1
 			// Setting Value to anything outside 1 to 999 throws ArgumentOutOfRangeException, so
 			// HeightPercent and WidthPercent must be given within that range before the form
 			// loads.
+			// The ratio is unlocked while both percentages are loaded, so neither handler copies
+			// one over the other; the caller's FixedRate is restored with the checkbox.
+			bool fixedRate = this.gFixedRate;
+			this.gFixedRate = false;
 			this.numericUpDown高さ.Value = (decimal)gHeightPercent;
-			// Height is loaded before the checkbox, so while the widths are set here gFixedRate
-			// still holds the caller's value; if true, setting height already overwrote the width.
 			this.numericUpDown幅.Value = (decimal)gWidthPercent;
-			// If FixedRate was true and the two percentages differ, the height handler has already
-			// copied height into width, and the caller's width is lost.
-			this.checkBox縦横比固定.Checked = this.gFixedRate;
+			this.checkBox縦横比固定.Checked = this.gFixedRate = fixedRate;
 			// Position controls accept -999 to 999 mm; values outside that range throw when
 			// assigned here.
 			this.numericUpDown上.Value = this.gTopPosition;

@@ -249,8 +249,8 @@ namespace WindowsApplication1 {
 				// and its full height.
 				frm10.Width = Screen.GetWorkingArea(Screen.GetBounds(this)).Width / 2;
 				frm10.Height = Screen.GetWorkingArea(Screen.GetBounds(this)).Height;
-				frm10.Left = frm10.Width;
-				frm10.Top = 0;
+				frm10.Left = Screen.GetWorkingArea(Screen.GetBounds(this)).Left + frm10.Width;
+				frm10.Top = Screen.GetWorkingArea(Screen.GetBounds(this)).Top;
 				frm10.Show();
 			}
 		}
@@ -325,6 +325,9 @@ namespace WindowsApplication1 {
 				+ "|PNGファイル(*.png)|*.png"
 				+ "|PDFファイル(*.pdf)|*.pdf";
 			}
+			if(key != null) {
+				key.Close();
+			}
 			ofd.Title = "元となるファイルを選択してください";
 			ofd.RestoreDirectory = true;
 
@@ -370,9 +373,9 @@ namespace WindowsApplication1 {
 					InitAutoSetControl();
 
 					//元の画像ファイル名を取得
-					System.IO.FileStream fs = System.IO.File.OpenRead(frm.FileName);
-					this.pictureBox1.Image = System.Drawing.Image.FromStream(fs, false, false);
-					fs.Dispose();
+					// The image reads its data from the stream for as long as it lives, so the file is
+					// read into memory and that stream stays with the image.
+					this.pictureBox1.Image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(frm.FileName)), false, false);
 					psImageFileName = frm.FileName;
 					psTemplateFileName = "";
 					//プリンタが勝手に拡大しないよう余白指定
@@ -416,6 +419,7 @@ namespace WindowsApplication1 {
 					sPTID = "";
 					csvList = null;
 				}
+				frm.Dispose();
 			}
 		}
 
@@ -435,6 +439,9 @@ namespace WindowsApplication1 {
 				+ "|JPGファイル(*.jpg;*.jpeg)|*.jpg;*.jpeg"
 				+ "|PNGファイル(*.png)|*.png"
 				+ "|PDFファイル(*.pdf)|*.pdf";
+			}
+			if(key != null) {
+				key.Close();
 			}
 			ofd.Title = "元となるファイルを選択してください";
 			ofd.RestoreDirectory = true;
@@ -475,9 +482,9 @@ namespace WindowsApplication1 {
 					}
 
 					//画像の読込み
-					System.IO.FileStream fs = System.IO.File.OpenRead(frm.FileName);
-					this.pictureBox1.Image = System.Drawing.Image.FromStream(fs, false, false);
-					fs.Dispose();
+					// The image reads its data from the stream for as long as it lives, so the file is
+					// read into memory and that stream stays with the image.
+					this.pictureBox1.Image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(frm.FileName)), false, false);
 					psImageFileName = frm.FileName;
 					psTemplateFileName = "";
 					//プリンタが勝手に拡大しないよう余白指定
@@ -515,6 +522,7 @@ namespace WindowsApplication1 {
 					this.pictureBox1.Visible = true;
 					this.Cursor = Cursors.Default;
 				}
+				frm.Dispose();
 			}
 		}
 

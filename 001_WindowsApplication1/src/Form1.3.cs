@@ -114,9 +114,14 @@ namespace WindowsApplication1
 					// extension.
 					psTemplateFileName = psTemplateFileName.Substring(0, psTemplateFileName.Length - 4) + "-" + sPTID + ".wdd";
 
-					// 背景画像を開いていなかったら終了
+					// 背景画像を開いていなかったら終了 (no file open: toolbar, menus and connection as before any open)
 					if (this.pictureBox1.Image == null)
 					{
+						ToolBarActive(false, false);
+						if (conn != null)
+						{
+							conn.Close();
+						}
 						return;
 					}
 
@@ -195,9 +200,14 @@ namespace WindowsApplication1
 					sCsv = sCsv.Substring(0, psTemplateFileName.Length - 4);
 					sCsv = sCsv.Substring(sCsv.LastIndexOf(@"\") + 1);
 
-					// 背景画像を開いていなかったら終了
+					// 背景画像を開いていなかったら終了 (no file open: toolbar, menus and connection as before any open)
 					if (this.pictureBox1.Image == null)
 					{
+						ToolBarActive(false, false);
+						if (conn != null)
+						{
+							conn.Close();
+						}
 						return;
 					}
 

@@ -54,10 +54,16 @@ namespace WindowsApplication1
                 ReadTemplateXML(ofd.FileName, true, sPTID);
 
                 psTemplateFileName = ofd.FileName;
-                // Without a background image the method returns early, before the title, toolbar
-                // and patient panel are updated.
+                // Without a background image the opening was abandoned and nothing is on screen:
+                // the toolbar and menus go back to no file open, so nothing empty is saved or
+                // printed under the file's name, and the connection is closed.
                 if (pictureBox1.Image == null)
                 {
+                    ToolBarActive(false, false);
+                    if (conn != null)
+                    {
+                        conn.Close();
+                    }
                     return;
                 }
                 if (pictureBox1.Image != null)
@@ -645,9 +651,10 @@ namespace WindowsApplication1
         internal static IList csvParser(string csvFilename)
         {
             IList retList = new ArrayList();
+            TextFieldParser parser = null;
             try
             {
-                TextFieldParser parser = new TextFieldParser(csvFilename, Encoding.GetEncoding("Shift_JIS"));
+                parser = new TextFieldParser(csvFilename, Encoding.GetEncoding("Shift_JIS"));
                 parser.TextFieldType = FieldType.Delimited;
                 parser.SetDelimiters(",");
 
@@ -665,6 +672,10 @@ namespace WindowsApplication1
             }
             catch (Exception)
             {
+                if (parser != null)
+                {
+                    parser.Close();
+                }
                 return null;
             }
         }
@@ -719,6 +730,8 @@ namespace WindowsApplication1
                 ControlPaint.DrawReversibleLine(new Point(pStartScreen2.X, pEndScreen2.Y), new Point(pStartScreen2.X, pStartScreen2.Y), Color.White);
                 ControlPaint.DrawReversibleLine(new Point(pEndScreen2.X, pStartScreen2.Y), new Point(pEndScreen2.X, pEndScreen2.Y), Color.White);
                 ControlPaint.DrawReversibleLine(new Point(pStartScreen2.X, pEndScreen2.Y), new Point(pEndScreen2.X, pEndScreen2.Y), Color.White);
+                myPen.Dispose();
+                g.Dispose();
 
                 // pEnd is updated only after drawing, so the next move knows which rectangle to
                 // erase.
@@ -749,6 +762,8 @@ namespace WindowsApplication1
                 ControlPaint.DrawReversibleLine(new Point(pStartScreen2.X, pEndScreen2.Y), new Point(pStartScreen2.X, pStartScreen2.Y), Color.White);
                 ControlPaint.DrawReversibleLine(new Point(pEndScreen2.X, pStartScreen2.Y), new Point(pEndScreen2.X, pEndScreen2.Y), Color.White);
                 ControlPaint.DrawReversibleLine(new Point(pStartScreen2.X, pEndScreen2.Y), new Point(pEndScreen2.X, pEndScreen2.Y), Color.White);
+                myPen.Dispose();
+                g.Dispose();
 
                 pEnd = e.Location;
                 return;

@@ -460,9 +460,9 @@ namespace WindowsApplication1
 
 					BoxInfo boxInfo = wolfTextBox.getBlockBox(pFirst, setUpInfo);
 					if (boxInfo != null) {
-						// Only boxes starting inside the dragged rectangle are kept.
+						// Only boxes lying inside the dragged rectangle are kept.
 						if (boxInfo.Start.X >= pFirstNC.X && boxInfo.Start.Y >= pFirstNC.Y &&
-							boxInfo.End.X   <= pEndNC.X   && boxInfo.Start.Y <= pEndNC.Y) {
+							boxInfo.End.X   <= pEndNC.X   && boxInfo.End.Y   <= pEndNC.Y) {
 							bool isRegister = true;
 
 							Point labelPoint = new Point((int)((float)boxInfo.Start.X / wX) + 1,

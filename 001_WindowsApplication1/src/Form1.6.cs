@@ -695,9 +695,8 @@ namespace WindowsApplication1
                     // テンプレートファイルのを「.wdd」名称XMLへ保存する
                     CreateTemplateXML(sGetPath + fileName, (ICollection)gPageContents[i], sPTIDs != null ? sPTIDs[i] : sPTID);
                 }
+                System.Windows.Forms.MessageBox.Show("保存しました","BRILELIX");
             }
-
-            System.Windows.Forms.MessageBox.Show("保存しました","BRILELIX");
         }
 
         // テンプレートファイルを読込む
@@ -773,8 +772,9 @@ namespace WindowsApplication1
                             {
                                 // The page shown on screen always takes its values from the first
                                 // data row, row 1.
+                                // A row with fewer fields than the header leaves the missing ones empty.
                                 string[] csvDataRow1 = (String[])csvDataList[1];
-                                Lt.SText = csvDataRow1[i].ToString();
+                                Lt.SText = i < csvDataRow1.Length ? csvDataRow1[i] : "";
                                 Lt.CsvMode = true;
                                 if (Lt.StringIndex >= 0)
                                 {

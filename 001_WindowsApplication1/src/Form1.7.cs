@@ -113,9 +113,8 @@ namespace WindowsApplication1
 					
 					if(System.IO.File.Exists(psImageFileName))
 					{
-						System.IO.FileStream imageStream = System.IO.File.OpenRead(psImageFileName);
-						pictureBox1.Image = Image.FromStream(imageStream, false, false);
-						imageStream.Dispose();
+						// The image keeps reading its stream, so it gets the file's bytes in memory.
+						pictureBox1.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(psImageFileName)), false, false);
 					}
 					else if(Lock)
 					{
@@ -134,9 +133,7 @@ namespace WindowsApplication1
 								psImageFileName = Path.GetDirectoryName(selectAxsTemplate.FileName) + "\\" + Path.GetFileName(psImageFileName);
 								if(System.IO.File.Exists(psImageFileName))
 								{
-									var imageStream = System.IO.File.OpenRead(psImageFileName);
-									pictureBox1.Image = Image.FromStream(imageStream, false, false);
-									imageStream.Dispose();
+									pictureBox1.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(psImageFileName)), false, false);
 								}
 								else
 								{
@@ -605,7 +602,7 @@ namespace WindowsApplication1
 								if (label.FieldName == headerRow[iCol])
 								{
 									string[] data = csvDataList[index] as string[];
-									label.SText = data[iCol].ToString();
+									label.SText = iCol < data.Length ? data[iCol] : "";
 									label.CsvMode = true;
 									break;
 								}

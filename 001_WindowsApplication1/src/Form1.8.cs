@@ -815,7 +815,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 			else if (gViewImageSize.Width < clientSize.Width + gLeftPositionPx)
 			{
 				//プレビューの左位置補正がプラスでイメージが小さくなった場合、表示可能サイズを小さくする
-				clientSize.Width -= (gViewImageSize.Width - clientSize.Width + gLeftPositionPx);
+				clientSize.Width -= (clientSize.Width + gLeftPositionPx - gViewImageSize.Width);
 			}
 			if (gTopPositionPx < 0)
 			{
@@ -825,7 +825,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 			else if (gViewImageSize.Height < clientSize.Height + gTopPositionPx)
 			{
 				//プレビューの上位置補正がプラスでイメージが小さくなった場合、表示可能サイズを小さくする
-				clientSize.Height -= (gViewImageSize.Height - clientSize.Height + gTopPositionPx);
+				clientSize.Height -= (clientSize.Height + gTopPositionPx - gViewImageSize.Height);
 			}
 
 			Point point4 = new Point(0, 0);

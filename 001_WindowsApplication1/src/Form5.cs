@@ -184,6 +184,7 @@ namespace WindowsApplication1
                     this.iUserHeight = form2.iHeight;
                     this.label2.Text = this.iUserWidth.ToString() + "mm × " + this.iUserHeight.ToString() + "mm";
                 }
+                form2.Dispose();
 
                 this.pictureBox1.Invalidate();
                 this.label2.Visible = true;
@@ -411,6 +412,9 @@ namespace WindowsApplication1
             // Every capture writes to the same file name in the temp folder.
             this.filename = Path.Combine(Path.GetTempPath(), "wolfdocuty.bmp");
             image2.Save(this.filename);
+            graphics.Dispose();
+            image2.Dispose();
+            image.Dispose();
             this.Close();
         }
 

@@ -77,11 +77,11 @@ namespace WindowsApplication1 {
 			GetMinSpan(initSpan);
 
 			// 始点から上部を解析
-			for (int i = p.Y + 1; 0 <= i; i--) {
+			for (int i = p.Y - 1; 0 <= i; i--) {
 				// 色が違っていたらそこで終了
 				if (!IsEqualsColor(initColor, bitmap.GetPixel(p.X, i))) {
 					// 終点確定
-					start.Y = i - 1;
+					start.Y = i + 1;
 					break;
 				}
 
@@ -97,17 +97,17 @@ namespace WindowsApplication1 {
 				// 左境界の位置が始点と同じ色になったら終了
 				if (IsEqualsColor(initColor, bitmap.GetPixel(initSpan.Left, i))) {
 					// 終点確定
-					start.Y = i - 1;
+					start.Y = i + 1;
 					break;
 				}
 			}
 
 			// 始点から下部を解析
-			for (int i = p.Y - 1; i < bitmap.Height; i++) {
+			for (int i = p.Y + 1; i < bitmap.Height; i++) {
 				// 色が違っていたらそこで終了
 				if (!IsEqualsColor(initColor, bitmap.GetPixel(p.X, i))) {
 					// 始点確定
-					end.Y = i + 1;
+					end.Y = i - 1;
 					break;
 				}
 
@@ -121,7 +121,7 @@ namespace WindowsApplication1 {
 				// 左境界の位置が始点と同じ色になったら終了
 				if (IsEqualsColor(initColor, bitmap.GetPixel(initSpan.Left, i))) {
 					// 始点確定
-					end.Y = i + 1;
+					end.Y = i - 1;
 					break;
 				}
 			}

@@ -72,11 +72,10 @@ public class WolfTextBox
 
 	public BoxInfo devideBox(Point seed, String boxName)
 	{
-		// Find returns null for an unknown name; with wPriority false that null reaches select,
-		// which returns null.
+		// Find returns null for an unknown name; that null reaches select, which returns null.
 		scanList = boxTable.Find(boxName);
 		ArrayList rList;
-		if(wPriority)
+		if(wPriority && scanList != null)
 		{
 			rList = inBoxing(seed, split(getDelta()));
 		}
@@ -89,12 +88,13 @@ public class WolfTextBox
 
 	private void init(SetUpInfo inf)
 	{
+		// With no image the scan finds no row, and getBox returns null after the message.
+		scanList = new ArrayList();
 		if(binaryImage == null)
 		{
 			MessageBox.Show("画像データがありません。");
 			return;
 		}
-		scanList = new ArrayList();
 		this.minHeight = inf.minHeight;
 		this.minWidth = inf.minWidth;
 		this.wPriority = inf.priority;
@@ -462,7 +462,8 @@ public class WolfTextBox
 	private bool isBlack(int x, int y)
 	{
 		// Only upper bounds are checked; a negative coordinate indexes the array and throws.
-		if(x >= binaryImage.GetLength(0) || y >= binaryImage.GetLength(1) )
+		// Without an image nothing is black.
+		if(binaryImage == null || x >= binaryImage.GetLength(0) || y >= binaryImage.GetLength(1) )
 		{
 			return false;
 		}
