@@ -104,6 +104,19 @@ namespace BrilelixTests
 		}
 
 		[Fact]
+		public void ConversionListConvertsOnceWhenAValueMapsToItself()
+		{
+			PictureBox pb = Ui.Sheet(out Form host);
+			LabelText lt = Place(pb, "1", 10, 10);
+			lt.ConvertString = "1|男;2|女;男|男;";
+			lt.SText = "1";
+			Assert.Equal("男", lt.TextMessage);
+			lt.SText = "2";
+			Assert.Equal("女", lt.SText);
+			host.Close();
+		}
+
+		[Fact]
 		public void PickingACandidateSetsTheText()
 		{
 			PictureBox pb = Ui.Sheet(out Form host);
@@ -138,6 +151,24 @@ namespace BrilelixTests
 			});
 			Assert.Equal("22", lt.Design);
 			Assert.True(lt.UnPrint);
+			host.Close();
+		}
+
+		[Fact]
+		public void StockPhrasesAreNotDoubledWhenTheDialogIsShownAgain()
+		{
+			PictureBox pb = Ui.Sheet(out Form host);
+			LabelText lt = Place(pb, "1", 10, 10);
+			lt.DataList = new System.Collections.ArrayList { "東京", "大阪" };
+			int[] fonts = new int[2];
+			using (PropertyForm1 dialog = new PropertyForm1())
+				for (int i = 0; i < 2; i++)
+					Ui.Modal<PropertyForm1>(() => dialog.ShowDialog(lt), f => {
+						fonts[i] = Ui.Find<ListBox>(f, "listBoxﾌｫﾝﾄ名").Items.Count;
+						Ui.Find<Button>(f, "buttonOK").PerformClick();
+					});
+			Assert.Equal(new object[] { "東京", "大阪" }, lt.DataList.ToArray());
+			Assert.Equal(fonts[0], fonts[1]);
 			host.Close();
 		}
 

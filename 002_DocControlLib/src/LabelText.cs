@@ -127,7 +127,6 @@ namespace DocControlLib
 				// pairs with index i in the other.
 				for (int i = 0;i < aOrigin.Count; i++){
 					if (this.SText == aOrigin[i].ToString()){
-						this.SText = aConv[i].ToString();
 						textBox1.Text = aConv[i].ToString();
 						break;
 					}
@@ -1742,10 +1741,14 @@ namespace DocControlLib
 					fs = newFont.Size - 1;
 				}
 
+				Font oldFont = newFont;
 				newFont = new Font(newFont.FontFamily, fs, newFont.Style);
+				oldFont.Dispose();
 			}
 			// The result is cut down to a whole point. Setting FontSize also replaces cFont.
 			FontSize = (int)newFont.Size;
+			newFont.Dispose();
+			strFormat.Dispose();
 			return ret;
 		}
 

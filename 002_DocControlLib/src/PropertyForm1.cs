@@ -1419,6 +1419,7 @@ namespace DocControlLib
 		{
 			set
 			{
+				listBox2.Items.Clear();
 				if (value != null)
 				{
 					listBox2.Items.AddRange(value.ToArray());
@@ -2055,6 +2056,7 @@ namespace DocControlLib
 
 		private void Init_ﾌｫﾝﾄtab()
 		{
+			listBoxﾌｫﾝﾄ名.Items.Clear();
 			System.Drawing.Text.InstalledFontCollection installedFonts = new System.Drawing.Text.InstalledFontCollection();
 			FontFamily[] families = installedFonts.Families;
 			string fontName = parent.FontName;
@@ -2395,9 +2397,11 @@ namespace DocControlLib
 				{
 					System.IO.StreamReader reader = null;
 					// The item list is read from beside the executable, in the system default code
-					// page. DTDs and external resolution are turned off for the XML reader.
+					// page. DTDs and external resolution are turned off for the XML reader, which closes
+					// the file even when reading fails.
 					reader = new System.IO.StreamReader(Application.StartupPath + "\\" + DBITEM_FILENAME, Encoding.Default);
 					System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
+					settings.CloseInput = true;
 					settings.DtdProcessing = System.Xml.DtdProcessing.Ignore;
 					settings.XmlResolver = null;
 					using (System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(reader, settings))
