@@ -247,10 +247,11 @@ namespace WindowsApplication1 {
 			if (frm10 != null) {
 				// The helper window takes the right half of the working area of this form's screen
 				// and its full height.
-				frm10.Width = Screen.GetWorkingArea(Screen.GetBounds(this)).Width / 2;
-				frm10.Height = Screen.GetWorkingArea(Screen.GetBounds(this)).Height;
-				frm10.Left = Screen.GetWorkingArea(Screen.GetBounds(this)).Left + frm10.Width;
-				frm10.Top = Screen.GetWorkingArea(Screen.GetBounds(this)).Top;
+				Rectangle workingArea = Screen.GetWorkingArea(Screen.GetBounds(this));
+				frm10.Width = workingArea.Width / 2;
+				frm10.Height = workingArea.Height;
+				frm10.Left = workingArea.Left + frm10.Width;
+				frm10.Top = workingArea.Top;
 				frm10.Show();
 			}
 		}
