@@ -118,6 +118,7 @@ namespace WindowsApplication1
 					if (this.pictureBox1.Image == null)
 					{
 						ToolBarActive(false, false);
+						this.pictureBox1.Visible = true;
 						if (conn != null)
 						{
 							conn.Close();
@@ -204,6 +205,7 @@ namespace WindowsApplication1
 					if (this.pictureBox1.Image == null)
 					{
 						ToolBarActive(false, false);
+						this.pictureBox1.Visible = true;
 						if (conn != null)
 						{
 							conn.Close();

@@ -60,6 +60,7 @@ namespace WindowsApplication1
                 if (pictureBox1.Image == null)
                 {
                     ToolBarActive(false, false);
+                    this.pictureBox1.Visible = true;
                     if (conn != null)
                     {
                         conn.Close();

@@ -382,6 +382,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             }
             catch (Exception e)
             {
+                MessageBox.Show("WOLF DBに接続できませんでした。\r\n" + e.Message, "BRILELIX");
             }
         }
         private string getDSM999(string sKey)
@@ -587,6 +588,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 					{
 						//ここでメッセージは表示しない。
 						//失敗時はReadTemplateXMLの中でメッセージ
+						pictureBox1.Visible = true;
+						if(conn != null) conn.Close();
 						return;
 					}
 					if ( pictureBox1.Image != null )
@@ -650,6 +653,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 				{
 					//ここでメッセージは表示しない。
 					//失敗時はReadTemplateXMLの中でメッセージ
+					pictureBox1.Visible = true;
+					if(conn != null) conn.Close();
 					return;
 				}
 				if ( pictureBox1.Image != null )
