@@ -20,7 +20,7 @@ $SUDO pg_ctlcluster 15 main status >/dev/null || $SUDO pg_ctlcluster 15 main sta
 pg psql -qc "ALTER USER postgres PASSWORD 'postgres'" || exit 1
 pg psql -Atc "SELECT 1 FROM pg_database WHERE datname = 'wolf'" | grep -q 1 || pg createdb wolf || exit 1
 pg psql -d wolf -Atc "SELECT to_regclass('dsm001')" | grep -q dsm001 ||
-	pg psql -q -v ON_ERROR_STOP=1 -d wolf <001_WindowsApplication1/wolf.sql || exit 1
+	pg psql -q -v ON_ERROR_STOP=1 -d wolf <WindowsApplication1/wolf.sql || exit 1
 xvfb=
 if [ -z "${DISPLAY:-}" ]; then
 	rm -f /tmp/brilelix-display.txt
