@@ -172,19 +172,19 @@ namespace WindowsApplication1
             // must stay both last and at index 10.
             if (this.comboBox1.SelectedIndex == (this.comboBox1.Items.Count - 1))
             {
-                Form9 form2 = new Form9();
-                form2.iWidth = this.iUserWidth;
-                form2.iHeight = this.iUserHeight;
-                form2.ShowDialog();
+                Form9 form9 = new Form9();
+                form9.iWidth = this.iUserWidth;
+                form9.iHeight = this.iUserHeight;
+                form9.ShowDialog();
                 // If Form9 returns zero for either side, the previous custom size and label are
                 // kept.
-                if ((form2.iWidth != 0) && (form2.iHeight != 0))
+                if ((form9.iWidth != 0) && (form9.iHeight != 0))
                 {
-                    this.iUserWidth = form2.iWidth;
-                    this.iUserHeight = form2.iHeight;
+                    this.iUserWidth = form9.iWidth;
+                    this.iUserHeight = form9.iHeight;
                     this.label2.Text = this.iUserWidth.ToString() + "mm × " + this.iUserHeight.ToString() + "mm";
                 }
-                form2.Dispose();
+                form9.Dispose();
 
                 this.pictureBox1.Invalidate();
                 this.label2.Visible = true;
@@ -199,21 +199,20 @@ namespace WindowsApplication1
 
         private void ChangeAreaSize()
         {
-            float num2;
-            float num3;
-            float num4;
-            float num5;
-            Size clientSize = this.pictureBox1.ClientSize;
-            if (clientSize.Width >= this.pictureBox1.ClientSize.Height)
+            float viewHeight;
+            float viewWidth;
+            float widthInch;
+            float heightInch;
+            if (this.pictureBox1.ClientSize.Width >= this.pictureBox1.ClientSize.Height)
             {
                 // Page-to-screen scale: the box's shorter side holds 1123 pixels, the A4 long side
                 // at 96 per inch. A 320 × 320 box gives 0.285, so the A4 portrait frame is 226 ×
                 // 320.
-                this.pbZoom = ((float)this.pictureBox1.ClientSize.Height) / 1123f;
+                this.pbZoom = this.pictureBox1.ClientSize.Height / A4H_DPI;
             }
             else
             {
-                this.pbZoom = ((float)this.pictureBox1.ClientSize.Width) / 1123f;
+                this.pbZoom = this.pictureBox1.ClientSize.Width / A4H_DPI;
             }
 
             switch (this.comboBox1.SelectedIndex)
@@ -223,133 +222,131 @@ namespace WindowsApplication1
                     // frame has the A4 shape and only orientation changes. pbDoc values are inches
                     // × 300, e.g. 8.267716 × 300 = 2480.315. pbView values are the 96-per-inch
                     // sizes, and pbArea values use the image's own resolution.
-                    this.pbWidth = this.pbZoom * 794f;
-                    this.pbHeight = this.pbZoom * 1123f;
+                    this.pbWidth = this.pbZoom * A4W_DPI;
+                    this.pbHeight = this.pbZoom * A4H_DPI;
                     this.pbDocWidth = 2480.315f;
                     this.pbDocHeight = 3507.874f;
                     this.pbViewWidth = 794;
                     this.pbViewHeight = 1123;
-                    this.pbAreaWidth = (int)(this.pbDpi * 8.267716f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 11.692914f);
+                    this.pbAreaWidth = (int)(this.pbDpi * A4W_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * A4H_INCH);
                     break;
 
                 case 1:
-                    this.pbWidth = this.pbZoom * 1123f;
-                    this.pbHeight = this.pbZoom * 794f;
+                    this.pbWidth = this.pbZoom * A4H_DPI;
+                    this.pbHeight = this.pbZoom * A4W_DPI;
                     this.pbDocWidth = 3507.874f;
                     this.pbDocHeight = 2480.315f;
-                    // Hex view sizes are the same 96-per-inch values, e.g. 0x463 is 1123 and 0x633
-                    // is 1587.
-                    this.pbViewWidth = 0x463;
+                    this.pbViewWidth = 1123;
                     this.pbViewHeight = 794;
-                    this.pbAreaWidth = (int)(this.pbDpi * 11.692914f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 8.267716f);
+                    this.pbAreaWidth = (int)(this.pbDpi * A4H_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * A4W_INCH);
                     break;
 
                 case 2:
-                    this.pbWidth = this.pbZoom * 794f;
-                    this.pbHeight = this.pbZoom * 1123f;
+                    this.pbWidth = this.pbZoom * A4W_DPI;
+                    this.pbHeight = this.pbZoom * A4H_DPI;
                     this.pbDocWidth = 3507.874f;
                     this.pbDocHeight = 4960.63f;
-                    this.pbViewWidth = 0x463;
-                    this.pbViewHeight = 0x633;
-                    this.pbAreaWidth = (int)(this.pbDpi * 11.692914f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 16.535433f);
+                    this.pbViewWidth = 1123;
+                    this.pbViewHeight = 1587;
+                    this.pbAreaWidth = (int)(this.pbDpi * A3W_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * A3H_INCH);
                     break;
 
                 case 3:
-                    this.pbWidth = this.pbZoom * 1123f;
-                    this.pbHeight = this.pbZoom * 794f;
+                    this.pbWidth = this.pbZoom * A4H_DPI;
+                    this.pbHeight = this.pbZoom * A4W_DPI;
                     this.pbDocWidth = 4960.63f;
                     this.pbDocHeight = 3507.874f;
-                    this.pbViewWidth = 0x633;
-                    this.pbViewHeight = 0x463;
-                    this.pbAreaWidth = (int)(this.pbDpi * 16.535433f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 11.692914f);
+                    this.pbViewWidth = 1587;
+                    this.pbViewHeight = 1123;
+                    this.pbAreaWidth = (int)(this.pbDpi * A3H_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * A3W_INCH);
                     break;
 
                 case 4:
-                    this.pbWidth = this.pbZoom * 794f;
-                    this.pbHeight = this.pbZoom * 1123f;
+                    this.pbWidth = this.pbZoom * A4W_DPI;
+                    this.pbHeight = this.pbZoom * A4H_DPI;
                     this.pbDocWidth = 1748.0315f;
                     this.pbDocHeight = 2480.315f;
                     this.pbViewWidth = 559;
                     this.pbViewHeight = 794;
-                    this.pbAreaWidth = (int)(this.pbDpi * 5.8267717f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 8.267716f);
+                    this.pbAreaWidth = (int)(this.pbDpi * A5W_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * A5H_INCH);
                     break;
 
                 case 5:
-                    this.pbWidth = this.pbZoom * 1123f;
-                    this.pbHeight = this.pbZoom * 794f;
+                    this.pbWidth = this.pbZoom * A4H_DPI;
+                    this.pbHeight = this.pbZoom * A4W_DPI;
                     this.pbDocWidth = 2480.315f;
                     this.pbDocHeight = 1748.0315f;
                     this.pbViewWidth = 794;
                     this.pbViewHeight = 559;
-                    this.pbAreaWidth = (int)(this.pbDpi * 8.267716f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 5.8267717f);
+                    this.pbAreaWidth = (int)(this.pbDpi * A5H_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * A5W_INCH);
                     break;
 
                 case 6:
-                    this.pbWidth = this.pbZoom * 794f;
-                    this.pbHeight = this.pbZoom * 1123f;
+                    this.pbWidth = this.pbZoom * A4W_DPI;
+                    this.pbHeight = this.pbZoom * A4H_DPI;
                     this.pbDocWidth = 3035.433f;
                     this.pbDocHeight = 4299.213f;
-                    this.pbViewWidth = 0x3cb;
-                    this.pbViewHeight = 0x560;
-                    this.pbAreaWidth = (int)(this.pbDpi * 10.118111f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 14.3307085f);
+                    this.pbViewWidth = 971;
+                    this.pbViewHeight = 1376;
+                    this.pbAreaWidth = (int)(this.pbDpi * B4W_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * B4H_INCH);
                     break;
 
                 case 7:
-                    this.pbWidth = this.pbZoom * 1123f;
-                    this.pbHeight = this.pbZoom * 794f;
+                    this.pbWidth = this.pbZoom * A4H_DPI;
+                    this.pbHeight = this.pbZoom * A4W_DPI;
                     this.pbDocWidth = 4299.213f;
                     this.pbDocHeight = 3035.433f;
-                    this.pbViewWidth = 0x560;
-                    this.pbViewHeight = 0x3cb;
-                    this.pbAreaWidth = (int)(this.pbDpi * 14.3307085f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 10.118111f);
+                    this.pbViewWidth = 1376;
+                    this.pbViewHeight = 971;
+                    this.pbAreaWidth = (int)(this.pbDpi * B4H_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * B4W_INCH);
                     break;
 
                 case 8:
-                    this.pbWidth = this.pbZoom * 794f;
-                    this.pbHeight = this.pbZoom * 1123f;
+                    this.pbWidth = this.pbZoom * A4W_DPI;
+                    this.pbHeight = this.pbZoom * A4H_DPI;
                     this.pbDocWidth = 2149.6064f;
                     this.pbDocHeight = 3035.433f;
-                    this.pbViewWidth = 0x2b0;
-                    this.pbViewHeight = 0x3cb;
-                    this.pbAreaWidth = (int)(this.pbDpi * 7.1653543f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 10.118111f);
+                    this.pbViewWidth = 688;
+                    this.pbViewHeight = 971;
+                    this.pbAreaWidth = (int)(this.pbDpi * B5W_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * B5H_INCH);
                     break;
 
                 case 9:
-                    this.pbWidth = this.pbZoom * 1123f;
-                    this.pbHeight = this.pbZoom * 794f;
+                    this.pbWidth = this.pbZoom * A4H_DPI;
+                    this.pbHeight = this.pbZoom * A4W_DPI;
                     this.pbDocWidth = 3035.433f;
                     this.pbDocHeight = 2149.6064f;
-                    this.pbViewWidth = 0x3cb;
-                    this.pbViewHeight = 0x2b0;
-                    this.pbAreaWidth = (int)(this.pbDpi * 10.118111f);
-                    this.pbAreaHeight = (int)(this.pbDpi * 7.1653543f);
+                    this.pbViewWidth = 971;
+                    this.pbViewHeight = 688;
+                    this.pbAreaWidth = (int)(this.pbDpi * B5H_INCH);
+                    this.pbAreaHeight = (int)(this.pbDpi * B5W_INCH);
                     break;
 
                 case 10:
                     // Millimetres to inches, e.g. 100 mm → 3.937 in, giving 377.95 view pixels and
                     // 1181.1 document pixels. The frame uses the presets' scale, so it keeps its
                     // size relative to them.
-                    num4 = ((float)this.iUserWidth) / 25.4f;
-                    num5 = ((float)this.iUserHeight) / 25.4f;
-                    num3 = num4 * 96f;
-                    num2 = num5 * 96f;
-                    this.pbWidth = this.pbZoom * num3;
-                    this.pbHeight = this.pbZoom * num2;
-                    this.pbDocWidth = 300f * num4;
-                    this.pbDocHeight = 300f * num5;
-                    this.pbViewWidth = (int)num3;
-                    this.pbViewHeight = (int)num2;
-                    this.pbAreaWidth = (int)(this.pbDpi * num4);
-                    this.pbAreaHeight = (int)(this.pbDpi * num5);
+                    widthInch = this.iUserWidth / 25.4f;
+                    heightInch = this.iUserHeight / 25.4f;
+                    viewWidth = widthInch * VIEW_DPI;
+                    viewHeight = heightInch * VIEW_DPI;
+                    this.pbWidth = this.pbZoom * viewWidth;
+                    this.pbHeight = this.pbZoom * viewHeight;
+                    this.pbDocWidth = DOC_DPI * widthInch;
+                    this.pbDocHeight = DOC_DPI * heightInch;
+                    this.pbViewWidth = (int)viewWidth;
+                    this.pbViewHeight = (int)viewHeight;
+                    this.pbAreaWidth = (int)(this.pbDpi * widthInch);
+                    this.pbAreaHeight = (int)(this.pbDpi * heightInch);
                     break;
             }
 
@@ -362,58 +359,54 @@ namespace WindowsApplication1
         private void button1_Click(object sender, EventArgs e)
         {
             Bitmap image = new Bitmap(this.pictureBox1.Image);
-            Size clientSize = this.pictureBox1.ClientSize;
-            float num = (clientSize.Width - this.pbWidth) / 2f;
-            clientSize = this.pictureBox1.ClientSize;
-            float num2 = (clientSize.Height - this.pbHeight) / 2f;
-            clientSize = this.pictureBox1.ClientSize;
+            float srcLeft = (this.pictureBox1.ClientSize.Width - this.pbWidth) / 2f;
+            float srcTop = (this.pictureBox1.ClientSize.Height - this.pbHeight) / 2f;
             // These lines repeat the PictureBoxSizeMode.Zoom layout: the smaller ratio wins and
             // the image is centred. From here on pbZoom is image-to-screen. Example: a 2480 × 3508
             // image in a 320 × 320 box scales by 0.0912 and is drawn 226 wide, 47 pixels in.
-            float num3 = ((float)clientSize.Width) / ((float)this.pictureBox1.Image.Width);
-            clientSize = this.pictureBox1.ClientSize;
-            float num4 = ((float)clientSize.Height) / ((float)this.pictureBox1.Image.Height);
-            if (num3 <= num4)
+            float zoomX = ((float)this.pictureBox1.ClientSize.Width) / this.pictureBox1.Image.Width;
+            float zoomY = ((float)this.pictureBox1.ClientSize.Height) / this.pictureBox1.Image.Height;
+            if (zoomX <= zoomY)
             {
-                this.pbDocTop = (this.pictureBox1.ClientSize.Height - (num3 * this.pictureBox1.Image.Height)) / 2f;
-                this.pbDocLeft = (this.pictureBox1.ClientSize.Width - (num3 * this.pictureBox1.Image.Width)) / 2f;
-                this.pbZoom = num3;
+                this.pbDocTop = (this.pictureBox1.ClientSize.Height - (zoomX * this.pictureBox1.Image.Height)) / 2f;
+                this.pbDocLeft = (this.pictureBox1.ClientSize.Width - (zoomX * this.pictureBox1.Image.Width)) / 2f;
+                this.pbZoom = zoomX;
             }
             else
             {
-                this.pbDocTop = (this.pictureBox1.ClientSize.Height - (num4 * this.pictureBox1.Image.Height)) / 2f;
-                this.pbDocLeft = (this.pictureBox1.ClientSize.Width - (num4 * this.pictureBox1.Image.Width)) / 2f;
-                this.pbZoom = num4;
+                this.pbDocTop = (this.pictureBox1.ClientSize.Height - (zoomY * this.pictureBox1.Image.Height)) / 2f;
+                this.pbDocLeft = (this.pictureBox1.ClientSize.Width - (zoomY * this.pictureBox1.Image.Width)) / 2f;
+                this.pbZoom = zoomY;
             }
 
             // Frame's top-left corner in image pixels; truncated to int when drawing.
-            num = (this.pbLeft - this.pbDocLeft) / this.pbZoom;
-            num2 = (this.pbTop - this.pbDocTop) / this.pbZoom;
+            srcLeft = (this.pbLeft - this.pbDocLeft) / this.pbZoom;
+            srcTop = (this.pbTop - this.pbDocTop) / this.pbZoom;
             // Output bitmap is the page at 300 per inch, e.g. A4 portrait 2480 × 3508.
-            int num5 = (int)(this.pbDocWidth + 0.5f);
-            int num6 = (int)(this.pbDocHeight + 0.5f);
+            int docWidth = (int)(this.pbDocWidth + 0.5f);
+            int docHeight = (int)(this.pbDocHeight + 0.5f);
             // Source region with the page's proportions, its long side spanning the whole image
             // height (portrait) or width (landscape), whatever the frame's size on screen.
-            int num7 = (int)(this.pbDocWidth * this.ScaleThis);
-            int num8 = (int)(this.pbDocHeight * this.ScaleThis);
-            Bitmap image2 = new Bitmap(num5, num6);
-            Graphics graphics = Graphics.FromImage(image2);
+            int srcWidth = (int)(this.pbDocWidth * this.ScaleThis);
+            int srcHeight = (int)(this.pbDocHeight * this.ScaleThis);
+            Bitmap docImage = new Bitmap(docWidth, docHeight);
+            Graphics graphics = Graphics.FromImage(docImage);
             graphics.SmoothingMode = SmoothingMode.HighQuality;
             graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             if (this.comboBox1.SelectedIndex == (this.comboBox1.Items.Count - 1))
             {
                 // For the custom size, the source region is instead the on-screen frame converted
                 // to image pixels.
-                num7 = (int)(this.pbWidth / this.pbZoom);
-                num8 = (int)(this.pbHeight / this.pbZoom);
+                srcWidth = (int)(this.pbWidth / this.pbZoom);
+                srcHeight = (int)(this.pbHeight / this.pbZoom);
             }
 
-            graphics.DrawImage(image, new RectangleF(0f, 0f, (float)num5, (float)num6), new RectangleF((float)((int)num), (float)((int)num2), (float)num7, (float)num8), GraphicsUnit.Pixel);
+            graphics.DrawImage(image, new RectangleF(0f, 0f, docWidth, docHeight), new RectangleF((int)srcLeft, (int)srcTop, srcWidth, srcHeight), GraphicsUnit.Pixel);
             // Every capture writes to the same file name in the temp folder.
             this.filename = Path.Combine(Path.GetTempPath(), "wolfdocuty.bmp");
-            image2.Save(this.filename);
+            docImage.Save(this.filename);
             graphics.Dispose();
-            image2.Dispose();
+            docImage.Dispose();
             image.Dispose();
             this.Close();
         }
@@ -451,23 +444,23 @@ namespace WindowsApplication1
             ((ISupportInitialize)this.pictureBox1).BeginInit();
             this.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(12, 0x13);
+            this.label1.Location = new Point(12, 19);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x58, 12);
+            this.label1.Size = new Size(88, 12);
             this.label1.TabIndex = 1;
             this.label1.Text = "テンプレートサイズ";
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.FormattingEnabled = true;
             this.comboBox1.Items.AddRange(new object[] { "A4縦", "A4横", "A3縦", "A3横", "A5縦", "A5横", "B4縦", "B4横", "B5縦", "B5横", "ﾕｰｻﾞｰ定義ｻｲｽﾞ" });
-            this.comboBox1.Location = new Point(0x6a, 0x10);
+            this.comboBox1.Location = new Point(106, 16);
             this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new Size(0x73, 20);
+            this.comboBox1.Size = new Size(115, 20);
             this.comboBox1.TabIndex = 2;
             this.comboBox1.SelectedIndexChanged += new EventHandler(this.comboBox1_SelectedIndexChanged);
             this.button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button1.Location = new Point(0x101, 378);
+            this.button1.Location = new Point(257, 378);
             this.button1.Name = "button1";
-            this.button1.Size = new Size(0x4b, 0x17);
+            this.button1.Size = new Size(75, 23);
             this.button1.TabIndex = 3;
             this.button1.Text = "取込";
             this.button1.UseVisualStyleBackColor = true;
@@ -475,7 +468,7 @@ namespace WindowsApplication1
             this.pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.pictureBox1.BackgroundImageLayout = ImageLayout.Zoom;
             this.pictureBox1.BorderStyle = BorderStyle.FixedSingle;
-            this.pictureBox1.Location = new Point(12, 0x34);
+            this.pictureBox1.Location = new Point(12, 52);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(320, 320);
             this.pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
@@ -486,14 +479,14 @@ namespace WindowsApplication1
             this.pictureBox1.Paint += new PaintEventHandler(this.pictureBox1_Paint);
             this.pictureBox1.MouseUp += new MouseEventHandler(this.pictureBox1_MouseUp);
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(0xea, 0x13);
+            this.label2.Location = new Point(234, 19);
             this.label2.Name = "label2";
             this.label2.Size = new Size(0, 12);
             this.label2.TabIndex = 4;
             this.label2.Visible = false;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(0x158, 0x19b);
+            this.ClientSize = new Size(344, 411);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.comboBox1);
@@ -559,10 +552,10 @@ namespace WindowsApplication1
             {
                 if (this.pbViewWidth > this.pbViewHeight)
                 {
-                    return (((float)this.pictureBox1.Image.Width) / this.pbDocWidth);
+                    return (this.pictureBox1.Image.Width / this.pbDocWidth);
                 }
 
-                return (((float)this.pictureBox1.Image.Height) / this.pbDocHeight);
+                return (this.pictureBox1.Image.Height / this.pbDocHeight);
             }
         }
 
@@ -574,14 +567,14 @@ namespace WindowsApplication1
         {
             get
             {
-                int num2 = (int)(this.pbDocWidth + 0.5f);
-                int num3 = (int)(this.pbDocHeight + 0.5f);
-                if (num2 > num3)
+                int docWidth = (int)(this.pbDocWidth + 0.5f);
+                int docHeight = (int)(this.pbDocHeight + 0.5f);
+                if (docWidth > docHeight)
                 {
-                    return (((float)this.pbViewWidth) / ((float)num2));
+                    return (((float)this.pbViewWidth) / docWidth);
                 }
 
-                return (((float)this.pbViewHeight) / ((float)num3));
+                return (((float)this.pbViewHeight) / docHeight);
             }
         }
 
@@ -589,14 +582,14 @@ namespace WindowsApplication1
         {
             get
             {
-                int num2 = (int)(this.pbDocWidth + 0.5f);
-                int num3 = (int)(this.pbDocHeight + 0.5f);
-                if (num2 > num3)
+                int docWidth = (int)(this.pbDocWidth + 0.5f);
+                int docHeight = (int)(this.pbDocHeight + 0.5f);
+                if (docWidth > docHeight)
                 {
-                    return (((float)num2) / ((float)this.pbViewWidth));
+                    return (((float)docWidth) / this.pbViewWidth);
                 }
 
-                return (((float)num3) / ((float)this.pbViewHeight));
+                return (((float)docHeight) / this.pbViewHeight);
             }
         }
 
@@ -608,8 +601,8 @@ namespace WindowsApplication1
         {
             get
             {
-                int num2 = (int)(this.pbDocWidth + 0.5f);
-                return (((float)num2) / ((float)this.pbViewWidth));
+                int docWidth = (int)(this.pbDocWidth + 0.5f);
+                return (((float)docWidth) / this.pbViewWidth);
             }
         }
 
@@ -617,8 +610,8 @@ namespace WindowsApplication1
         {
             get
             {
-                int num2 = (int)(this.pbDocHeight + 0.5f);
-                return (((float)num2) / ((float)this.pbViewHeight));
+                int docHeight = (int)(this.pbDocHeight + 0.5f);
+                return (((float)docHeight) / this.pbViewHeight);
             }
         }
     }
