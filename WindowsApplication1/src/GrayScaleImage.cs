@@ -129,9 +129,9 @@ namespace WindowsApplication1 {
 					if(this.threshold < value) {
 						// Only values strictly above the threshold become white. A value equal to
 						// the threshold becomes black.
-						res[x, y] = (byte) 255;
+						res[x, y] = 255;
 					} else {
-						res[x, y] = (byte) 0;
+						res[x, y] = 0;
 					}
 					// 次の列へ
 					top += offset;
@@ -144,8 +144,7 @@ namespace WindowsApplication1 {
 			bmpUnLock();
 
 			// 計算時間
-			DateTime endTime = System.DateTime.Now;
-			TimeSpan calcTime = endTime - strTime;
+			TimeSpan calcTime = System.DateTime.Now - strTime;
 			System.Console.WriteLine("２値化時間[" + calcTime.Minutes + ":" + calcTime.Seconds + "." + calcTime.Milliseconds + "]");
 
 			return res;
@@ -181,8 +180,7 @@ namespace WindowsApplication1 {
 			bmpUnLock();
 
 			// 計算時間
-			DateTime endTime = System.DateTime.Now;
-			TimeSpan calcTime = endTime - strTime;
+			TimeSpan calcTime = System.DateTime.Now - strTime;
 			System.Console.WriteLine("戻し時間[" + calcTime.Minutes + ":" + calcTime.Seconds + "." + calcTime.Milliseconds + "]");
 
 			return bmp;
@@ -204,10 +202,9 @@ namespace WindowsApplication1 {
 					// most w-2 and ey at most h-2, or the indexing throws.
 					getBinaryValue(x, y);
 					byte val = median(color);
-					Color c = Color.FromArgb(val, val, val);
 					// Results go straight back into binaryImage, so later pixels in the pass
 					// already see smoothed neighbours.
-					bmp.SetPixel(x, y, c);
+					bmp.SetPixel(x, y, Color.FromArgb(val, val, val));
 					// 中央値で白黒情報を更新
 					binaryImage[x, y] = val;
 				}

@@ -74,7 +74,7 @@ namespace WindowsApplication1 {
 			}
 
 			// 最小長アップデート
-			GetMinSpan(initSpan);
+			UpdateMinSpan(initSpan);
 
 			// 始点から上部を解析
 			for (int i = p.Y - 1; 0 <= i; i--) {
@@ -88,7 +88,7 @@ namespace WindowsApplication1 {
 				// 最大領域
 				if (maxRegion) {
 					// 色が同じなので、右左の座標を確認
-					GetMinSpan(ScanX(p.X, i, initColor));
+					UpdateMinSpan(ScanX(p.X, i, initColor));
 					// In max-region mode, every same-coloured row is measured and the
 					// left-boundary test below is skipped.
 					continue;
@@ -114,7 +114,7 @@ namespace WindowsApplication1 {
 				// 最大領域
 				if (maxRegion) {
 					// 色が同じなので、右左の座標を確認
-					GetMinSpan(ScanX(p.X, i, initColor));
+					UpdateMinSpan(ScanX(p.X, i, initColor));
 					continue;
 				}
 
@@ -191,7 +191,7 @@ namespace WindowsApplication1 {
 			// Lengths within MIN (14) of each other count as equal: 30 and 43 match, 30 and 44 do
 			// not. A match also updates the minimum span.
 			if (Math.Abs(currSpan.Length - initSpan.Length) < MIN) {
-				GetMinSpan(currSpan);
+				UpdateMinSpan(currSpan);
 				return true;
 			}
 
@@ -200,7 +200,7 @@ namespace WindowsApplication1 {
 
 		/// <summary>最小長アップデート</summary>
 		/// <param name="span">長さ情報</param>
-		private void GetMinSpan(Span span) {
+		private void UpdateMinSpan(Span span) {
 			// Only a strictly shorter span replaces the stored one, so on a tie the earlier span
 			// is kept.
 			if (minSpan.Length > span.Length) {
@@ -219,8 +219,7 @@ namespace WindowsApplication1 {
 				return null;
 			}
 
-			BoxInfo boxInfo = new BoxInfo();
-			return boxInfo;
+			return new BoxInfo();
 		}
 
 	}

@@ -186,10 +186,9 @@ public class WolfTextBox
 	private BoxInfo azScan(Point p)
 	{
 		ArrayList rList;
-		CompareY cmpY = new CompareY();
 		// Rows were added seed first, then upward, then downward, so sorting by Y is needed before
 		// deltas between neighbours mean anything.
-		scanList.Sort(cmpY);
+		scanList.Sort(new CompareY());
 		if(wPriority)
 		{
 			rList = inBoxing(p, join(split(getDelta())));
@@ -432,7 +431,7 @@ public class WolfTextBox
 		int avg = sum / slist.Count;
 		int savg = sgm / slist.Count;
 		int d = savg - avg*avg;
-		double sd = Math.Sqrt((double)d);
+		double sd = Math.Sqrt(d);
 		Console.WriteLine("平均[" + avg + "], 分散[" + d + "], 標準偏差[" + sd + "]");
 		int[] output = new int[2];
 		output[0] = avg;
