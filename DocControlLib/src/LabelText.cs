@@ -37,15 +37,15 @@ namespace DocControlLib
 		private ArrayList aDataList;
 
 		//フォント
-		private float iFontSize = 12;
+		private float fFontSize = 12;
 
 		private string sFontName = "ＭＳ ゴシック";
 		private Font cFont = new Font("ＭＳ ゴシック", 12f);
 		private FontStyle cFontStyle;
 
 		//配置
-		private int iYokoichi = 0;
-		private int iTateichi = 1;
+		private int iYokoichi = (int)Define.HorizontalEnum.LEFT;
+		private int iTateichi = (int)Define.HorizontalEnum.CENTER;
 
 		//透過
 		private bool bTransparency = false;
@@ -67,8 +67,8 @@ namespace DocControlLib
 
 		private bool bYokoPitchNormal = true;
 		private bool bTatePitchNormal = true;
-		private float iYokoPitch = 0;
-		private float iTatePitch = 0;
+		private float fYokoPitch = 0;
+		private float fTatePitch = 0;
 		private bool bMojiInRegion = false;
 
 		private int iDisplayForm = 0;
@@ -265,7 +265,7 @@ namespace DocControlLib
 			}
 			set {
 				cFont = value;
-				iFontSize = cFont.Size;
+				fFontSize = cFont.Size;
 				sFontName = cFont.Name;
 				cFontStyle = cFont.Style;
 			}
@@ -273,13 +273,13 @@ namespace DocControlLib
 
 		public float FontSize {
 			get {
-				return iFontSize;
+				return fFontSize;
 			}
 			// Rebuilds cFont from the cached name and style. FontName and FontStyle do the same,
 			// so setting them in any order gives a consistent font.
 			set {
-				iFontSize = value;
-				cFont = new Font(sFontName, iFontSize, cFontStyle);
+				fFontSize = value;
+				cFont = new Font(sFontName, fFontSize, cFontStyle);
 			}
 		}
 		/// <summary>
@@ -297,14 +297,14 @@ namespace DocControlLib
 				// throws.
 				this.iYokoichi = int.Parse(sDesign.Substring(0, 1));
 				this.iTateichi = int.Parse(sDesign.Substring(1, 1));
-				左寄せLToolStripMenuItem.Checked = (this.iYokoichi == 0);
-				中央揃えToolStripMenuItem.Checked = (this.iYokoichi == 1);
-				右詰めRToolStripMenuItem.Checked = (this.iYokoichi == 2);
-				均等割付ToolStripMenuItem.Checked = (this.iYokoichi == 3);
-				左詰めLToolStripMenuItem.Checked = (this.iTateichi == 0);
-				中央揃えCToolStripMenuItem.Checked = (this.iTateichi == 1);
-				右詰めRToolStripMenuItem1.Checked = (this.iTateichi == 2);
-				均等割付EToolStripMenuItem.Checked = (this.iTateichi == 3);
+				左寄せLToolStripMenuItem.Checked = (this.iYokoichi == (int)Define.HorizontalEnum.LEFT);
+				中央揃えToolStripMenuItem.Checked = (this.iYokoichi == (int)Define.HorizontalEnum.CENTER);
+				右詰めRToolStripMenuItem.Checked = (this.iYokoichi == (int)Define.HorizontalEnum.RIGHT);
+				均等割付ToolStripMenuItem.Checked = (this.iYokoichi == (int)Define.HorizontalEnum.JUSTIFIED);
+				左詰めLToolStripMenuItem.Checked = (this.iTateichi == (int)Define.HorizontalEnum.LEFT);
+				中央揃えCToolStripMenuItem.Checked = (this.iTateichi == (int)Define.HorizontalEnum.CENTER);
+				右詰めRToolStripMenuItem1.Checked = (this.iTateichi == (int)Define.HorizontalEnum.RIGHT);
+				均等割付EToolStripMenuItem.Checked = (this.iTateichi == (int)Define.HorizontalEnum.JUSTIFIED);
 			}
 		}
 
@@ -314,7 +314,7 @@ namespace DocControlLib
 			}
 			set {
 				sFontName = value;
-				cFont = new Font(sFontName, iFontSize, cFontStyle);
+				cFont = new Font(sFontName, fFontSize, cFontStyle);
 			}
 		}
 
@@ -324,7 +324,7 @@ namespace DocControlLib
 			}
 			set {
 				cFontStyle = value;
-				cFont = new Font(sFontName, iFontSize, cFontStyle);
+				cFont = new Font(sFontName, fFontSize, cFontStyle);
 			}
 		}
 
@@ -426,27 +426,27 @@ namespace DocControlLib
 		/// </summary>
 		public string YokoPitch {
 			get {
-				return iYokoPitch.ToString();
+				return fYokoPitch.ToString();
 			}
 			set {
 				float tmpVal;
 				if (float.TryParse(value, out tmpVal)) {
-					iYokoPitch = float.Parse(value);
+					fYokoPitch = float.Parse(value);
 				} else {
-					iYokoPitch = 0;
+					fYokoPitch = 0;
 				}
 			}
 		}
 		public string TatePitch {
 			get {
-				return iTatePitch.ToString();
+				return fTatePitch.ToString();
 			}
 			set {
 				float tmpVal;
 				if (float.TryParse(value, out tmpVal)) {
-					iTatePitch = float.Parse(value);
+					fTatePitch = float.Parse(value);
 				} else {
-					iTatePitch = 0;
+					fTatePitch = 0;
 				}
 			}
 		}
@@ -722,7 +722,7 @@ namespace DocControlLib
 			// unscaled font.
 			cFont = tabs.getFont();
 			textBox1.Font = cFont;
-			iFontSize = cFont.Size;
+			fFontSize = cFont.Size;
 			sFontName = cFont.Name;
 			cFontStyle = cFont.Style;
 			tabs.getDisplayForm();
@@ -748,10 +748,9 @@ namespace DocControlLib
 			fontDialog1.Font = this.cFont;
 			fontDialog1.ShowEffects = false;
 			fontDialog1.ShowColor = false;
-			System.Windows.Forms.DialogResult r = fontDialog1.ShowDialog();
-			if (r == DialogResult.OK) {
+			if (fontDialog1.ShowDialog() == DialogResult.OK) {
 				this.cFont = fontDialog1.Font;
-				iFontSize = cFont.Size;
+				fFontSize = cFont.Size;
 				sFontName = cFont.Name;
 				cFontStyle = cFont.Style;
 				this.Refresh();
@@ -775,7 +774,7 @@ namespace DocControlLib
 		/// matching iYokoichi 0 to 3.
 		/// </summary>
 		private void 左寄せLToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iYokoichi = 0;
+			this.iYokoichi = (int)Define.HorizontalEnum.LEFT;
 			左寄せLToolStripMenuItem.Checked = true;
 			中央揃えToolStripMenuItem.Checked = false;
 			右詰めRToolStripMenuItem.Checked = false;
@@ -787,7 +786,7 @@ namespace DocControlLib
 		}
 
 		private void 中央揃えToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iYokoichi = 1;
+			this.iYokoichi = (int)Define.HorizontalEnum.CENTER;
 			左寄せLToolStripMenuItem.Checked = false;
 			中央揃えToolStripMenuItem.Checked = true;
 			右詰めRToolStripMenuItem.Checked = false;
@@ -799,7 +798,7 @@ namespace DocControlLib
 		}
 
 		private void 右詰めRToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iYokoichi = 2;
+			this.iYokoichi = (int)Define.HorizontalEnum.RIGHT;
 			左寄せLToolStripMenuItem.Checked = false;
 			中央揃えToolStripMenuItem.Checked = false;
 			右詰めRToolStripMenuItem.Checked = true;
@@ -811,7 +810,7 @@ namespace DocControlLib
 		}
 
 		private void 均等割付ToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iYokoichi = 3;
+			this.iYokoichi = (int)Define.HorizontalEnum.JUSTIFIED;
 			左寄せLToolStripMenuItem.Checked = false;
 			中央揃えToolStripMenuItem.Checked = false;
 			右詰めRToolStripMenuItem.Checked = false;
@@ -827,7 +826,7 @@ namespace DocControlLib
 		/// matching iTateichi 0 to 3.
 		/// </summary>
 		private void 左詰めLToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iTateichi = 0;
+			this.iTateichi = (int)Define.HorizontalEnum.LEFT;
 			左詰めLToolStripMenuItem.Checked = true;
 			中央揃えCToolStripMenuItem.Checked = false;
 			右詰めRToolStripMenuItem1.Checked = false;
@@ -839,7 +838,7 @@ namespace DocControlLib
 		}
 
 		private void 中央揃えCToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iTateichi = 1;
+			this.iTateichi = (int)Define.HorizontalEnum.CENTER;
 			左詰めLToolStripMenuItem.Checked = false;
 			中央揃えCToolStripMenuItem.Checked = true;
 			右詰めRToolStripMenuItem1.Checked = false;
@@ -851,7 +850,7 @@ namespace DocControlLib
 		}
 
 		private void 右詰めRToolStripMenuItem1_Click(object sender, EventArgs e) {
-			this.iTateichi = 2;
+			this.iTateichi = (int)Define.HorizontalEnum.RIGHT;
 			左詰めLToolStripMenuItem.Checked = false;
 			中央揃えCToolStripMenuItem.Checked = false;
 			右詰めRToolStripMenuItem1.Checked = true;
@@ -863,7 +862,7 @@ namespace DocControlLib
 		}
 
 		private void 均等割付EToolStripMenuItem_Click(object sender, EventArgs e) {
-			this.iTateichi = 3;
+			this.iTateichi = (int)Define.HorizontalEnum.JUSTIFIED;
 			左詰めLToolStripMenuItem.Checked = false;
 			中央揃えCToolStripMenuItem.Checked = false;
 			右詰めRToolStripMenuItem1.Checked = false;
@@ -1095,15 +1094,15 @@ namespace DocControlLib
 				// editor is open at a time.
 				for (int i = 0; i < this.Parent.Controls.Count; i++) {
 					if (this.Parent.Controls[i] is LabelText) {
-						LabelText textBox = (LabelText)this.Parent.Controls[i];
-						if ((textBox != this)) {
-							textBox.TextFormat();
+						LabelText other = (LabelText)this.Parent.Controls[i];
+						if ((other != this)) {
+							other.TextFormat();
 						}
 					}
 				}
 				// The editor font is scaled by Zoom as a percentage. At Zoom 150 a 12pt font
 				// becomes 18pt.
-				textBox1.Font = new Font(sFontName, this.Zoom * iFontSize / 100, cFontStyle);
+				textBox1.Font = new Font(sFontName, this.Zoom * fFontSize / 100, cFontStyle);
 				textBox1.Visible = true;
 				textBox1.Select();
 				// The caret goes to the end of the existing text.
@@ -1174,9 +1173,7 @@ namespace DocControlLib
 				// ﾃﾞｼﾞﾀﾙ項目定義XMLファイルから情報を取得する。
 				StreamReader sr = null;
 
-				string sPath = Path.GetDirectoryName(Application.ExecutablePath);
-
-				sr = new StreamReader(sPath + "\\" + DBITEM_FILENAME, Encoding.Default);
+				sr = new StreamReader(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + DBITEM_FILENAME, Encoding.Default);
 				XmlReaderSettings xmlSettings = new XmlReaderSettings();
 				// DTD processing is ignored and the resolver is null, so reading the file never
 				// fetches external entities.
@@ -1496,11 +1493,11 @@ namespace DocControlLib
 			}
 			Graphics g = this.CreateGraphics();
 			StringFormat strFormat = new StringFormat();
-			RectangleF pt = new RectangleF();
-            pt.X = 1;
-            pt.Y = 1;
-            pt.Width = this.Width - 2;
-            pt.Height = this.Height - 2;
+			RectangleF layoutRect = new RectangleF();
+            layoutRect.X = 1;
+            layoutRect.Y = 1;
+            layoutRect.Width = this.Width - 2;
+            layoutRect.Height = this.Height - 2;
 			Brush bfont = System.Drawing.Brushes.Black;
 			// Bound text is drawn in blue, other text in black.
 			if (sDataBind != "") {
@@ -1531,19 +1528,19 @@ namespace DocControlLib
 				g.DrawRectangle(myPen, 0, 0, this.Width - 1, this.Height - 1);
 				myPen.Dispose();
 			}
-			if (iTateichi == 0) {
+			if (iTateichi == (int)Define.HorizontalEnum.LEFT) {
 				strFormat.LineAlignment = StringAlignment.Near;
-			} else if (iTateichi == 1) {
+			} else if (iTateichi == (int)Define.HorizontalEnum.CENTER) {
 				strFormat.LineAlignment = StringAlignment.Center;
-			} else if (iTateichi == 2) {
+			} else if (iTateichi == (int)Define.HorizontalEnum.RIGHT) {
 				strFormat.LineAlignment = StringAlignment.Far;
 			}
 
-			if (iYokoichi == 0) {
+			if (iYokoichi == (int)Define.HorizontalEnum.LEFT) {
 				strFormat.Alignment = StringAlignment.Near;
-			} else if (iYokoichi == 1) {
+			} else if (iYokoichi == (int)Define.HorizontalEnum.CENTER) {
 				strFormat.Alignment = StringAlignment.Center;
-			} else if (iYokoichi == 2) {
+			} else if (iYokoichi == (int)Define.HorizontalEnum.RIGHT) {
 				strFormat.Alignment = StringAlignment.Far;
 			}
 
@@ -1553,81 +1550,80 @@ namespace DocControlLib
 
 			// cFont is swapped for the zoomed font while drawing because the measuring helpers
 			// read cFont. It is restored at the end. At Zoom 200 a 10pt font draws at 20pt.
-			float Fontsize = this.Zoom * cFont.Size / 100;
-			Font newFont = new Font(cFont.Name, Fontsize, cFontStyle);
+			Font newFont = new Font(cFont.Name, this.Zoom * cFont.Size / 100, cFontStyle);
 
 			Font oldFont = cFont;
 			cFont = newFont;
 
 			// Character-by-character drawing is needed only for even spacing, custom pitch or
 			// fit-to-region. Everything else takes the single DrawString path.
-			if (iYokoichi == 3 || !bYokoPitchNormal || iTateichi == 3 || !bTatePitchNormal || bMojiInRegion == true) {
+			if (iYokoichi == (int)Define.HorizontalEnum.JUSTIFIED || !bYokoPitchNormal || iTateichi == (int)Define.HorizontalEnum.JUSTIFIED || !bTatePitchNormal || bMojiInRegion == true) {
 				// Even spacing is done by the manual layout below, so StringFormat is set to near.
-				if (iYokoichi == 3) {
+				if (iYokoichi == (int)Define.HorizontalEnum.JUSTIFIED) {
 					strFormat.Alignment = StringAlignment.Near;
 				}
-				if (iTateichi == 3) {
+				if (iTateichi == (int)Define.HorizontalEnum.JUSTIFIED) {
 					strFormat.LineAlignment = StringAlignment.Near;
 				}
 
 				//文字列のサイズを作成
-				float xSize = GetTextLineWidth(g, TextMessage, pt, strFormat);
+				float xSize = GetTextLineWidth(g, TextMessage, layoutRect, strFormat);
 				float ySize = GetTextLineHeight(g, TextMessage, strFormat);
 				SizeF oSize = new SizeF(xSize, ySize);
 				// When text already overflows both ways under even spacing there is no room to
 				// spread, so it is drawn normally.
-				if (xSize >= pt.Width && iYokoichi == 3 && ySize >= pt.Height && iTateichi == 3 && bMojiInRegion == false) {
-					g.DrawString(TextMessage, newFont,bfont, pt, strFormat);	//通常の描画
+				if (xSize >= layoutRect.Width && iYokoichi == (int)Define.HorizontalEnum.JUSTIFIED && ySize >= layoutRect.Height && iTateichi == (int)Define.HorizontalEnum.JUSTIFIED && bMojiInRegion == false) {
+					g.DrawString(TextMessage, newFont,bfont, layoutRect, strFormat);	//通常の描画
 				} else {
 					// --------------------------------------
 					//文字サイズを枠にあわせる
 					if (bMojiInRegion == true) {
 						//指定の枠内に文体のデータが入るように調整
-						ChangeFontSizeInRegion(g, TextMessage, pt);
+						ChangeFontSizeInRegion(g, TextMessage, layoutRect);
 						newFont = new Font(cFont.Name, FontSize, cFontStyle);
 						cFont = newFont;
 					}
 
 					//文字位置を最初にもどす
-					if (iTateichi == 3 && !bMultiple) {
+					if (iTateichi == (int)Define.HorizontalEnum.JUSTIFIED && !bMultiple) {
 						strFormat.LineAlignment = StringAlignment.Center;
 					}
 					//描画開始位置
-					if (iTateichi == 3 && !bMultiple && iYokoichi != 3) {
-						g.DrawString(textMessage, newFont, bfont, pt, strFormat);
+					if (iTateichi == (int)Define.HorizontalEnum.JUSTIFIED && !bMultiple && iYokoichi != (int)Define.HorizontalEnum.JUSTIFIED) {
+						g.DrawString(textMessage, newFont, bfont, layoutRect, strFormat);
 					} else {
 						//開始位置の調整//newFont
 						PointF curPt = new PointF(0, 0);
 						if (bMultiple || !bYokoPitchNormal || !bTatePitchNormal) {
-							if (iYokoichi == 1 || iYokoichi == 2 || iTateichi == 1 || iTateichi == 2) {
+							if (iYokoichi == (int)Define.HorizontalEnum.CENTER || iYokoichi == (int)Define.HorizontalEnum.RIGHT || iTateichi == (int)Define.HorizontalEnum.CENTER || iTateichi == (int)Define.HorizontalEnum.RIGHT) {
 								// Manual placement computes its own start point, so StringFormat
 								// alignment is set to near to stop it being applied twice.
 								strFormat.Alignment = StringAlignment.Near;
 								strFormat.LineAlignment = StringAlignment.Near;
-								curPt = DrawStartPointF(g, TextMessage, pt, strFormat, oSize, bMultiple);
+								curPt = DrawStartPointF(g, TextMessage, layoutRect, strFormat, oSize, bMultiple);
 								//2012/0725右寄せ時に１文字分左に寄るのを補正
 								curPt.X = curPt.X - 1;
 								curPt.Y = curPt.Y + 1;
 							}
 						}
 						//行間を算出 ver 1.7.0
-						float lineInterval = CalcTatePitch(g, pt, strFormat, aryLines, ySize);
+						float lineInterval = CalcTatePitch(g, layoutRect, strFormat, aryLines, ySize);
 						//1行づつ文字の間隔を計算
-						pt.Y = curPt.Y;
+						layoutRect.Y = curPt.Y;
 						for (int i = 0; i < aryLines.Length; i++) {
-							float lineInterval2 = CalcYokoPitch(g, pt, strFormat, aryLines[i], ySize);
-							curPt = DrawStartPointF(g, aryLines[i], pt, strFormat, oSize, false);
+							float charInterval = CalcYokoPitch(g, layoutRect, strFormat, aryLines[i], ySize);
+							curPt = DrawStartPointF(g, aryLines[i], layoutRect, strFormat, oSize, false);
 
 							//1行
-							oSize = DrawTextLine(g, aryLines[i], bfont, pt, strFormat, curPt.X, lineInterval2);
+							oSize = DrawTextLine(g, aryLines[i], bfont, layoutRect, strFormat, curPt.X, charInterval);
 							// Each line moves down by one font height plus the computed line gap.
-							pt.Y = pt.Y + newFont.Height + lineInterval;
+							layoutRect.Y = layoutRect.Y + newFont.Height + lineInterval;
 						}
 						//--------------------------------------
 					}
 				}
 			} else {
-				g.DrawString(textMessage, newFont, bfont, pt, strFormat);	//通常の描画
+				g.DrawString(textMessage, newFont, bfont, layoutRect, strFormat);	//通常の描画
 			}
 			cFont = oldFont;
 			newFont.Dispose();
@@ -1638,22 +1634,18 @@ namespace DocControlLib
 		/// <summary>
 		/// Measures the whole string as one character range, so several lines measure as one block.
 		/// </summary>
-		private float GetTextLineWidth(Graphics g, string text, RectangleF pt, StringFormat strFormat) {
+		private float GetTextLineWidth(Graphics g, string text, RectangleF layoutRect, StringFormat strFormat) {
 			float width = 0;
-			CharacterRange[] ranges = new CharacterRange[] {new CharacterRange(0, text.Length)};
-
-			strFormat.SetMeasurableCharacterRanges(ranges);
-			Region[] stringRegions = g.MeasureCharacterRanges(text, cFont, pt, strFormat);
+			strFormat.SetMeasurableCharacterRanges(new CharacterRange[] {new CharacterRange(0, text.Length)});
+			Region[] stringRegions = g.MeasureCharacterRanges(text, cFont, layoutRect, strFormat);
 			if (stringRegions.Length > 0) {
 				width = stringRegions[0].GetBounds(g).Width;
 			}
 			return width;
 		}
 		private float GetTextLineHeight(Graphics g, string text, StringFormat strFormat) {
-			string[] lines = SeparateLine(text);
-
 			// Height is one font height per line. Three lines at height 16 give 48.
-			return  + (cFont.Height * lines.Length);
+			return cFont.Height * SeparateLine(text).Length;
 		}
 
 		private string[] SeparateLine(string text) {
@@ -1669,35 +1661,32 @@ namespace DocControlLib
 			}
 
 			//WORK変数で最長の文字列を取得
-			string wot = "";
-			int max = lines.Length;
-			for (int i = 0; i < max; i++) {
-				if (wot.Length < lines[i].Length) {
-					wot = lines[i];
+			string longest = "";
+			for (int i = 0; i < lines.Length; i++) {
+				if (longest.Length < lines[i].Length) {
+					longest = lines[i];
 				}
 			}
-			return wot;
+			return longest;
 		}
 
 		/// <summary>
 		/// Draws one character at a time. Each step moves by that character's measured width plus
 		/// xSpace. Returns the size of the last character drawn.
 		/// </summary>
-		private SizeF DrawTextLine(Graphics g, string text, Brush brush, RectangleF pt, StringFormat strFormat, float xStart, float xSpace) {
+		private SizeF DrawTextLine(Graphics g, string text, Brush brush, RectangleF layoutRect, StringFormat strFormat, float xStart, float xSpace) {
 			float curX = xStart;
 			SizeF strSize = new SizeF();
 
 			for (int i = 0; i < text.Length; i++) {
-				pt.X = curX;
-				g.DrawString(text.Substring(i, 1), cFont, brush, pt, strFormat);
+				layoutRect.X = curX;
+				g.DrawString(text.Substring(i, 1), cFont, brush, layoutRect, strFormat);
 
 				//文字列のサイズを作成
-				CharacterRange[] characterRanges = new CharacterRange[] {new CharacterRange(i, 1)};
-				strFormat.SetMeasurableCharacterRanges(characterRanges);
-				Region[] stringRegions = g.MeasureCharacterRanges(text, cFont, pt, strFormat);
+				strFormat.SetMeasurableCharacterRanges(new CharacterRange[] {new CharacterRange(i, 1)});
+				Region[] stringRegions = g.MeasureCharacterRanges(text, cFont, layoutRect, strFormat);
 				if (stringRegions.Length > 0) {
-					RectangleF msrBounds = stringRegions[0].GetBounds(g);
-					strSize.Width = msrBounds.Width;
+					strSize.Width = stringRegions[0].GetBounds(g).Width;
 					strSize.Height = stringRegions[0].GetBounds(g).Height;
 				}
 				curX = curX + strSize.Width + xSpace;
@@ -1709,7 +1698,7 @@ namespace DocControlLib
 		/// Starts at 30pt and shrinks until the text fits the box. Returns false when it reaches
 		/// 1pt without fitting.
 		/// </summary>
-		private bool ChangeFontSizeInRegion(Graphics g, string text, RectangleF pt) {
+		private bool ChangeFontSizeInRegion(Graphics g, string text, RectangleF layoutRect) {
 			StringFormat strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Near;
 			strFormat.LineAlignment = StringAlignment.Near;
@@ -1719,7 +1708,7 @@ namespace DocControlLib
 			bool ret = true;
 			while (true) {
 				SizeF strSize = g.MeasureString(text, newFont, this.MAX_SIZE, strFormat);
-				if (strSize.Width <= pt.Width && strSize.Height <= pt.Height) {
+				if (strSize.Width <= layoutRect.Width && strSize.Height <= layoutRect.Height) {
 					break;
 				}
 				if (newFont.Size <= 1) {
@@ -1729,14 +1718,14 @@ namespace DocControlLib
 				float fs;
 				// The font shrinks by the larger overflow ratio. Text 300 wide in a 100 box gives
 				// ratio 3, so 30pt becomes 27pt. When neither ratio exceeds 1, the step is 1pt.
-				if (strSize.Width / pt.Width > strSize.Height / pt.Height) {
-					if (strSize.Width / pt.Width > 1) {
-						fs = newFont.Size - (strSize.Width / pt.Width);
+				if (strSize.Width / layoutRect.Width > strSize.Height / layoutRect.Height) {
+					if (strSize.Width / layoutRect.Width > 1) {
+						fs = newFont.Size - (strSize.Width / layoutRect.Width);
 					} else {
 						fs = newFont.Size - 1;
 					}
-				} else if (strSize.Height / pt.Height > 1) {
-					fs = newFont.Size - (strSize.Height / pt.Height);
+				} else if (strSize.Height / layoutRect.Height > 1) {
+					fs = newFont.Size - (strSize.Height / layoutRect.Height);
 				} else {
 					fs = newFont.Size - 1;
 				}
@@ -1752,7 +1741,7 @@ namespace DocControlLib
 			return ret;
 		}
 
-		private PointF DrawStartPointF(Graphics g, string text, RectangleF pt, StringFormat strFormat, SizeF drawSize, Boolean isMultiLine) {
+		private PointF DrawStartPointF(Graphics g, string text, RectangleF layoutRect, StringFormat strFormat, SizeF drawSize, Boolean isMultiLine) {
 			//２行以上の場合は、最長文字列を探し出して、そこから文字列幅を作る
 			SizeF strSize = g.MeasureString(text, cFont, this.MAX_SIZE, strFormat);
 
@@ -1761,54 +1750,54 @@ namespace DocControlLib
 			if (isMultiLine) {
 				string[] lines = SeparateLine(text);
 				//縦文字 この行分
-				strSize.Height = strSize.Height + (CalcTatePitch(g, pt, strFormat, lines, drawSize.Height) + 2) * (lines.Length - 1);
+				strSize.Height = strSize.Height + (CalcTatePitch(g, layoutRect, strFormat, lines, drawSize.Height) + 2) * (lines.Length - 1);
 				chkText = GetLongestLine(lines);
 			}
-			strSize.Width = strSize.Width + (CalcYokoPitch(g, pt, strFormat, chkText, drawSize.Width) + 2) * (chkText.Length - 1);
+			strSize.Width = strSize.Width + (CalcYokoPitch(g, layoutRect, strFormat, chkText, drawSize.Width) + 2) * (chkText.Length - 1);
 
 			//描画開始位置　縦
-			if (iTateichi == 1) {
+			if (iTateichi == (int)Define.HorizontalEnum.CENTER) {
 				// When centered content is larger than the box, the start is held at 1 instead of
 				// going negative. Bottom and right alignment are not held, so they can start above
 				// or left of the box.
-				curPt.Y = (pt.Height - strSize.Height) / 2;
+				curPt.Y = (layoutRect.Height - strSize.Height) / 2;
 				if (curPt.Y <= 0)
 					curPt.Y = 1;
-			} else if (iTateichi == 2) {
-				curPt.Y = pt.Height - strSize.Height;
+			} else if (iTateichi == (int)Define.HorizontalEnum.RIGHT) {
+				curPt.Y = layoutRect.Height - strSize.Height;
 			}
 			//描画開始位置　横
-			if (iYokoichi == 1) {
-				curPt.X = (pt.Width - strSize.Width) / 2;
+			if (iYokoichi == (int)Define.HorizontalEnum.CENTER) {
+				curPt.X = (layoutRect.Width - strSize.Width) / 2;
 				if (curPt.X <= 0)
 					curPt.X = 1;
-			} else if (iYokoichi == 2) {
-				curPt.X = pt.Width - strSize.Width;
+			} else if (iYokoichi == (int)Define.HorizontalEnum.RIGHT) {
+				curPt.X = layoutRect.Width - strSize.Width;
 			}
 			return curPt;
 		}
 
-		private float CalcTatePitch(Graphics g, RectangleF pt, StringFormat strFormat, string[] lines, float ySize) {
+		private float CalcTatePitch(Graphics g, RectangleF layoutRect, StringFormat strFormat, string[] lines, float ySize) {
 			float each = 0;
 			// Even vertical spacing shares the spare height among the gaps between lines. With 100
 			// px of room, 70 px of text and 4 lines, each gap is 10.
-			if (iTateichi == 3 && ySize < pt.Height) {
-				each = (pt.Height - ySize) / (lines.Length - 1);
+			if (iTateichi == (int)Define.HorizontalEnum.JUSTIFIED && ySize < layoutRect.Height) {
+				each = (layoutRect.Height - ySize) / (lines.Length - 1);
 			} else if (!bTatePitchNormal) {
-				each = iTatePitch;
+				each = fTatePitch;
 			}
 			return each;
 		}
 
-		private float CalcYokoPitch(Graphics g, RectangleF pt, StringFormat strFormat, string line, float xSize) {
+		private float CalcYokoPitch(Graphics g, RectangleF layoutRect, StringFormat strFormat, string line, float xSize) {
 			float each = 0;
 			// The width passed in is replaced by this line's own measured width.
-			xSize = GetTextLineWidth(g, line, pt, strFormat);
-			if (iYokoichi == 3 && xSize < pt.Width) {
+			xSize = GetTextLineWidth(g, line, layoutRect, strFormat);
+			if (iYokoichi == (int)Define.HorizontalEnum.JUSTIFIED && xSize < layoutRect.Width) {
 				// 100 px of room, 80 px of text and 5 characters give 5 px per gap.
-				each = (pt.Width - xSize) / (line.Length - 1);
+				each = (layoutRect.Width - xSize) / (line.Length - 1);
 			} else if (!bYokoPitchNormal) {
-				each = iYokoPitch;
+				each = fYokoPitch;
 			}
 			return each;
 		}
@@ -1852,10 +1841,10 @@ namespace DocControlLib
 				}
 
 				if (this.DisplayForm == 1) {
-					double tmp = 0;
+					double number = 0;
 					// Non-numeric text leaves the plain text in place. Returning here also skips
 					// updating related controls.
-					if (!double.TryParse(this.SText, out tmp)) {
+					if (!double.TryParse(this.SText, out number)) {
 						return;
 					}
 
@@ -1868,17 +1857,17 @@ namespace DocControlLib
 					nfi.CurrencyDecimalDigits = this.Digits;
 					nfi.CurrencyNegativePattern = 1;
 					nfi.CurrencySymbol = this.CurSign;
-					this.TextMessage = tmp.ToString("F", nfi);
+					this.TextMessage = number.ToString("F", nfi);
 
 					if (this.Comma) {
-						this.TextMessage = tmp.ToString("N", nfi);
+						this.TextMessage = number.ToString("N", nfi);
 					}
 
 					if (this.Currency) {
-						this.TextMessage = tmp.ToString("C", nfi);
+						this.TextMessage = number.ToString("C", nfi);
 					}
 				} else if (this.DisplayForm == 2) {
-					DateTime tmp = DateTime.Today;
+					DateTime date = DateTime.Today;
 					System.Globalization.Calendar calJ = new System.Globalization.JapaneseCalendar();
 					System.Globalization.CultureInfo culJ = new System.Globalization.CultureInfo("ja-JP");
 					culJ.DateTimeFormat.Calendar = calJ;
@@ -1893,30 +1882,30 @@ namespace DocControlLib
 					if (!Today) {
 						// 文字列\日付型に変換して表示する
 						string dtStr = this.SText;
-						if (!(DateTime.TryParseExact(dtStr, "yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo, System.Globalization.DateTimeStyles.None, out tmp)) && !(DateTime.TryParse(dtStr, out tmp))) {
+						if (!(DateTime.TryParseExact(dtStr, "yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo, System.Globalization.DateTimeStyles.None, out date)) && !(DateTime.TryParse(dtStr, out date))) {
 							return;
 						}
 					}
 
 					if (this.DateFormat == "short" || this.DateFormat == "YYYY/MM/DD" || this.DateFormat == "") {
-						this.TextMessage = tmp.ToString("yyyy/MM/dd");
+						this.TextMessage = date.ToString("yyyy/MM/dd");
 					} else if (this.DateFormat == "long" || this.DateFormat == "YYYY年MM月DD日") {
-						this.TextMessage = tmp.ToString("yyyy年MM月dd日");
+						this.TextMessage = date.ToString("yyyy年MM月dd日");
 					} else if (this.DateFormat == "和暦(元号有)" || this.DateFormat == "和暦") {
 						// culJ uses the Japanese calendar, so "g yy" gives the era name and the
 						// year within the era.
-						this.TextMessage = tmp.ToString("g yy年MM月dd日", culJ);
+						this.TextMessage = date.ToString("g yy年MM月dd日", culJ);
 					} else if (this.DateFormat == "和暦(元号無)") {
-						this.TextMessage = tmp.ToString("yy年MM月dd日", culJ);
+						this.TextMessage = date.ToString("yy年MM月dd日", culJ);
 					} else {
 						try {
 							if (this.DateFormat.IndexOf('g') >= 0 || this.DateFormat.IndexOf('e') >= 0) {
 								// In custom formats 'e' is taken as the era year and becomes 'y'
 								// under the Japanese calendar. A format that throws shows empty
 								// text.
-								this.TextMessage = tmp.ToString(this.DateFormat.Replace("e", "y"), culJ);
+								this.TextMessage = date.ToString(this.DateFormat.Replace("e", "y"), culJ);
 							} else {
-								this.TextMessage = tmp.ToString(this.DateFormat);
+								this.TextMessage = date.ToString(this.DateFormat);
 							}
 						} catch {
 							this.TextMessage = "";

@@ -1491,17 +1491,17 @@ namespace DocControlLib
 			base.Close();
 		}
 
-		private void ChangeCsvMode(bool flg)
+		private void ChangeCsvMode(bool csvMode)
 		{
-			checkBox5.Visible = flg;
+			checkBox5.Visible = csvMode;
 			checkBox5.Checked = false;
-			checkBox5.Enabled = flg;
-			CsVColEditor1.Visible = flg;
+			checkBox5.Enabled = csvMode;
+			CsVColEditor1.Visible = csvMode;
 			CsVColEditor1.Enabled = false;
-			checkBox3.Visible = !flg;
+			checkBox3.Visible = !csvMode;
 			checkBox3.Checked = false;
-			checkBox3.Enabled = !flg;
-			listBox1.Visible = !flg;
+			checkBox3.Enabled = !csvMode;
+			listBox1.Visible = !csvMode;
 			listBox1.Enabled = false;
 		}
 
@@ -1707,8 +1707,7 @@ namespace DocControlLib
 			{
 				// The stored index is zero-based and the box is one-based: a StringIndex of 0 is
 				// shown as "1".
-				int column = parent.StringIndex + 1;
-				textBox1.Text = column.ToString();
+				textBox1.Text = (parent.StringIndex + 1).ToString();
 				checkBox6.Checked = true;
 				checkBox6.Visible = true;
 			}
@@ -1824,7 +1823,7 @@ namespace DocControlLib
 
 		private void radioButton横左詰め_CheckedChanged(object sender, EventArgs e)
 		{
-			iYokoichi = 0;
+			iYokoichi = (int)Define.HorizontalEnum.LEFT;
 			Valid_横位置設定();
 			if (isLoaded)
 			{
@@ -1834,7 +1833,7 @@ namespace DocControlLib
 
 		private void radioButton横中央揃え_CheckedChanged(object sender, EventArgs e)
 		{
-			iYokoichi = 1;
+			iYokoichi = (int)Define.HorizontalEnum.CENTER;
 			Valid_横位置設定();
 			if (isLoaded)
 			{
@@ -1844,7 +1843,7 @@ namespace DocControlLib
 
 		private void radioButton横右詰め_CheckedChanged(object sender, EventArgs e)
 		{
-			iYokoichi = 2;
+			iYokoichi = (int)Define.HorizontalEnum.RIGHT;
 			Valid_横位置設定();
 			if (isLoaded)
 			{
@@ -1854,7 +1853,7 @@ namespace DocControlLib
 
 		private void radioButton横均等_CheckedChanged(object sender, EventArgs e)
 		{
-			iYokoichi = 3;
+			iYokoichi = (int)Define.HorizontalEnum.JUSTIFIED;
 			Valid_横位置設定();
 			if (isLoaded)
 			{
@@ -1864,7 +1863,7 @@ namespace DocControlLib
 
 		private void radioButton縦上詰め_CheckedChanged(object sender, EventArgs e)
 		{
-			iTateichi = 0;
+			iTateichi = (int)Define.HorizontalEnum.LEFT;
 			Valid_縦位置設定();
 			if (isLoaded)
 			{
@@ -1874,7 +1873,7 @@ namespace DocControlLib
 
 		private void radioButton縦中央揃え_CheckedChanged(object sender, EventArgs e)
 		{
-			iTateichi = 1;
+			iTateichi = (int)Define.HorizontalEnum.CENTER;
 			Valid_縦位置設定();
 			if (isLoaded)
 			{
@@ -1884,7 +1883,7 @@ namespace DocControlLib
 
 		private void radioButton縦下詰め_CheckedChanged(object sender, EventArgs e)
 		{
-			iTateichi = 2;
+			iTateichi = (int)Define.HorizontalEnum.RIGHT;
 			Valid_縦位置設定();
 			if (isLoaded)
 			{
@@ -1894,7 +1893,7 @@ namespace DocControlLib
 
 		private void radioButton縦均等_CheckedChanged(object sender, EventArgs e)
 		{
-			iTateichi = 3;
+			iTateichi = (int)Define.HorizontalEnum.JUSTIFIED;
 			Valid_縦位置設定();
 			if (isLoaded)
 			{
@@ -1955,16 +1954,16 @@ namespace DocControlLib
 			iTateichi = int.Parse(parent.Design.Substring(1, 1));
 			switch (iYokoichi)
 			{
-				case 0:
+				case (int)Define.HorizontalEnum.LEFT:
 					radioButton横左詰め.Checked = true;
 					break;
-				case 1:
+				case (int)Define.HorizontalEnum.CENTER:
 					radioButton横中央揃え.Checked = true;
 					break;
-				case 2:
+				case (int)Define.HorizontalEnum.RIGHT:
 					radioButton横右詰め.Checked = true;
 					break;
-				case 3:
+				case (int)Define.HorizontalEnum.JUSTIFIED:
 					radioButton横均等.Checked = true;
 					break;
 				default:
@@ -1973,16 +1972,16 @@ namespace DocControlLib
 			}
 			switch (iTateichi)
 			{
-				case 0:
+				case (int)Define.HorizontalEnum.LEFT:
 					radioButton縦上詰め.Checked = true;
 					break;
-				case 1:
+				case (int)Define.HorizontalEnum.CENTER:
 					radioButton縦中央揃え.Checked = true;
 					break;
-				case 2:
+				case (int)Define.HorizontalEnum.RIGHT:
 					radioButton縦下詰め.Checked = true;
 					break;
-				case 3:
+				case (int)Define.HorizontalEnum.JUSTIFIED:
 					radioButton縦均等.Checked = true;
 					break;
 				default:
@@ -2295,8 +2294,7 @@ namespace DocControlLib
 
 		private void textBoxﾌｫﾝﾄ名_TextChanged(object sender, EventArgs e)
 		{
-			string text = ((TextBox)sender).Text;
-			listBoxﾌｫﾝﾄ名.SelectedIndex = listBoxﾌｫﾝﾄ名.Items.IndexOf(text);
+			listBoxﾌｫﾝﾄ名.SelectedIndex = listBoxﾌｫﾝﾄ名.Items.IndexOf(((TextBox)sender).Text);
 			if (isLoaded)
 			{
 				ShowSample();
@@ -2306,8 +2304,7 @@ namespace DocControlLib
 
 		private void textBoxｽﾀｲﾙ_TextChanged(object sender, EventArgs e)
 		{
-			string text = ((TextBox)sender).Text;
-			listBoxｽﾀｲﾙ.SelectedIndex = listBoxｽﾀｲﾙ.Items.IndexOf(text);
+			listBoxｽﾀｲﾙ.SelectedIndex = listBoxｽﾀｲﾙ.Items.IndexOf(((TextBox)sender).Text);
 			if (isLoaded)
 			{
 				ShowSample();
@@ -2416,8 +2413,7 @@ namespace DocControlLib
 						// The category node has the table name as its key and the primary key in
 						// ImageKey. BindWolfData reads both back from these places.
 						treeView1.Nodes.Add(category["Table"].ToString(), category["CategoryName"].ToString(), category["PmKey"].ToString());
-						string tableName = category["Table"].ToString();
-						itemTable = categoryTable.DataSet.Tables[tableName];
+						itemTable = categoryTable.DataSet.Tables[category["Table"].ToString()];
 						for (int j = 0; j < itemTable.Rows.Count; j++)
 						{
 							DataRow item = itemTable.Rows[j];
@@ -2618,11 +2614,10 @@ namespace DocControlLib
 				pictureBox1.Top = YOKO_Y;
 				pictureBox1.Left = YOKO_X;
 			}
-			Bitmap thumbnail = new Bitmap((Bitmap)sheet.Image, pictureBox1.Width, pictureBox1.Height);
-			pictureBox1.Image = thumbnail;
+			pictureBox1.Image = new Bitmap((Bitmap)sheet.Image, pictureBox1.Width, pictureBox1.Height);
 			// One scale, width over width, is used for both axes; it matches because the thumbnail
 			// keeps the sheet's orientation.
-			float scale = (float)pictureBox1.Width / (float)sheet.Width;
+			float scale = (float)pictureBox1.Width / sheet.Width;
 			Graphics graphics = Graphics.FromImage(pictureBox1.Image);
 			Pen pen = new Pen(Color.Black, 1f);
 			for (int i = 0; i < parent.Parent.Controls.Count; i++)
@@ -2781,9 +2776,8 @@ namespace DocControlLib
 		private void listBox3_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			PictureBox sheet = (PictureBox)parent.Parent;
-			Bitmap thumbnail = new Bitmap((Bitmap)sheet.Image, pictureBox1.Width, pictureBox1.Height);
-			pictureBox1.Image = thumbnail;
-			float scale = (float)pictureBox1.Width / (float)sheet.Width;
+			pictureBox1.Image = new Bitmap((Bitmap)sheet.Image, pictureBox1.Width, pictureBox1.Height);
+			float scale = (float)pictureBox1.Width / sheet.Width;
 			Graphics graphics = Graphics.FromImage(pictureBox1.Image);
 			Pen blackPen = new Pen(Color.Black, 1f);
 			Pen redPen = new Pen(Color.Red, 1f);
