@@ -23,7 +23,7 @@ namespace WindowsApplication1 {
 		private float gMag = 1.0F;
 		private float gMagX = 1.0F;
 		private float gMagY = 1.0F;
-		private int iZoomSetting = 100;
+		private int iZoomSetting = ZOOM_NORMAL;
 
 		private Size gImageSizeOrg = new Size();
 		private Size gViewImageSize = new Size();
@@ -70,10 +70,10 @@ namespace WindowsApplication1 {
 			tsb_print.Image = this.toolStripButtonPrint.Image;
 			tsb_print.Click += new EventHandler(this.印刷PToolStripMenuItem1_Click);
 
-			ToolStripButton tsb_preview = new ToolStripButton();
-			tsb_preview.ToolTipText = "ページ設定";
-			tsb_preview.Image = this.toolStripButtonPreview.Image;
-			tsb_preview.Click += new EventHandler(this.ページ設定ToolStripMenuItem_Click);
+			ToolStripButton tsb_pageSetup = new ToolStripButton();
+			tsb_pageSetup.ToolTipText = "ページ設定";
+			tsb_pageSetup.Image = this.toolStripButtonPreview.Image;
+			tsb_pageSetup.Click += new EventHandler(this.ページ設定ToolStripMenuItem_Click);
 
 			// Item 0 of the preview toolbar is replaced with this form's print button, and a
 			// page-setup button is added. This relies on the dialog's toolbar being Controls[1].
@@ -81,14 +81,14 @@ namespace WindowsApplication1 {
 			if (pvts != null) {
 				pvts.Items.RemoveAt(0);
 				pvts.Items.Insert(0, tsb_print);
-				pvts.Items.Insert(1, tsb_preview);
+				pvts.Items.Insert(1, tsb_pageSetup);
 			}
 			// Under Mono the toolbar is an old ToolBar in Controls[0]; a button gets its place only
 			// after Add and Remove, and its Tag carries the button it stands for.
 			ToolBar pvtb = printPreviewDialog1.Controls[0] as ToolBar;
 			if (pvts == null && pvtb != null) {
 				pvtb.Buttons.RemoveAt(0);
-				foreach (ToolStripButton b in new ToolStripButton[] { tsb_preview, tsb_print }) {
+				foreach (ToolStripButton b in new ToolStripButton[] { tsb_pageSetup, tsb_print }) {
 					ToolBarButton tbb = new ToolBarButton();
 					tbb.Text = b.ToolTipText;
 					tbb.Tag = b;
@@ -130,10 +130,9 @@ namespace WindowsApplication1 {
 				gDCUnit.Add(focusControl);
 
 				//座標の開始位置を更新して再設定する
-				Rectangle parentBounds = GetEditBounds();
 				// The start coordinates of the unit change as controls join, so its bounds are set
 				// again.
-				gDCUnit.ParentBounds = parentBounds;
+				gDCUnit.ParentBounds = GetEditBounds();
 			} else {
 				//操作取消状態であれば一筆書き選択解除
 				if (gDCUnit.NoAction() == true)
@@ -230,16 +229,15 @@ namespace WindowsApplication1 {
 			// Enterが押されたか調べる
 			if (e.KeyCode == Keys.Return) {
 				//現在ページ取得
-				int iTmp;
-				bool bChk = int.TryParse(this.toolStripTextBoxPageNow.Text, out iTmp);
+				int iPage;
 				
 				//遷移先ページのチェック
-				if ((!bChk) || (iTmp < gPageMin || iTmp > gPageMax)) {
+				if (!int.TryParse(this.toolStripTextBoxPageNow.Text, out iPage) || (iPage < gPageMin || iPage > gPageMax)) {
 					MessageBox.Show("不正なページ指定です。", "BRILELIX");
 					return;
 				}
 				
-				LoadPageContents(iTmp);
+				LoadPageContents(iPage);
 			}
 		}
 		
@@ -537,8 +535,7 @@ namespace WindowsApplication1 {
 			ajust.TopPosition = gTopPositionMm;
 			ajust.LeftPosition = gLeftPositionMm;
 
-			DialogResult dr = ajust.ShowDialog();
-			if (dr == DialogResult.OK) {
+			if (ajust.ShowDialog() == DialogResult.OK) {
 				gHeightPercent = ajust.HeightPercent;
 				gWidthPercent = ajust.WidthPercent;
 				gFixedRate = ajust.FixedRate;
@@ -546,8 +543,8 @@ namespace WindowsApplication1 {
 				gLeftPositionMm = ajust.LeftPosition;
 				// The millimetre offsets are converted to pixels, rounding halves away from zero,
 				// and are used as the picture box location.
-				gLeftPositionPx = (int)Math.Round((double)PrintUtil.ConvertPxFromMm(gLeftPositionMm), MidpointRounding.AwayFromZero);
-				gTopPositionPx = (int)Math.Round((double)PrintUtil.ConvertPxFromMm(gTopPositionMm), MidpointRounding.AwayFromZero);
+				gLeftPositionPx = (int)Math.Round(PrintUtil.ConvertPxFromMm(gLeftPositionMm), MidpointRounding.AwayFromZero);
+				gTopPositionPx = (int)Math.Round(PrintUtil.ConvertPxFromMm(gTopPositionMm), MidpointRounding.AwayFromZero);
 
 
 				// The picture box must be resized before the edit bounds are read; otherwise the
@@ -602,10 +599,9 @@ namespace WindowsApplication1 {
 			pictureBox1.Controls.SetChildIndex(lt, 0);
 			lt.Location = GetEditLocation();
 			// A new label takes the current zoom so its text scales like existing controls.
-			lt.Zoom = (float)this.iZoomSetting;
+			lt.Zoom = this.iZoomSetting;
 
-			Rectangle parentBounds = GetEditBounds();
-			lt.ParentBounds = parentBounds;
+			lt.ParentBounds = GetEditBounds();
 		}
 
 		private void チェックボックスの追加CToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -618,8 +614,7 @@ namespace WindowsApplication1 {
 			pictureBox1.Controls.SetChildIndex(ck, 0);
 			ck.Location = GetEditLocation();
 
-			Rectangle parentBounds = GetEditBounds();
-			ck.ParentBounds = parentBounds;
+			ck.ParentBounds = GetEditBounds();
 			pictureBox1.Refresh();
 		}
 
@@ -633,8 +628,7 @@ namespace WindowsApplication1 {
 			pictureBox1.Controls.SetChildIndex(op, 0);
 			op.Location = GetEditLocation();
 
-			Rectangle parentBounds = GetEditBounds();
-			op.ParentBounds = parentBounds;
+			op.ParentBounds = GetEditBounds();
 			pictureBox1.Refresh();
 		}
 
@@ -657,8 +651,7 @@ namespace WindowsApplication1 {
 						cc.Left += c.Left - gDCUnit.Left;
 					}
 
-					Rectangle parentBounds = GetEditBounds();
-					cc.ParentBounds = parentBounds;
+					cc.ParentBounds = GetEditBounds();
 					arCont.Add(cc);
 				}
 			}
@@ -738,10 +731,9 @@ namespace WindowsApplication1 {
 			// This rescales a value from one zoom percentage to another via its 100% size. For
 			// example, 300 at zoom 150 is 200 at 100%, which is 400 at zoom 200. An oldZoom of 0
 			// divides by zero.
-			double temp = origin / (oldZoom / 100.0) * (newZoom / 100.0);
 			// Math.Round with the default mode rounds halves to even, so repeated zoom round trips
 			// can drift by a pixel.
-			return (int)Math.Round(temp, 0);
+			return (int)Math.Round(origin / (oldZoom / ZOOM_NORMAL) * (newZoom / ZOOM_NORMAL), 0);
 		}
 
 		private void 背景画像を非表示HToolStripMenuItem_Click(object sender, System.EventArgs e) {

@@ -34,8 +34,7 @@ namespace WindowsApplication1
 			dlg.Filter = "WDTファイル(*.wdt)|*.wdt";
 			dlg.Title = "テンプレートファイルを開く";
 			dlg.RestoreDirectory = true;
-			DialogResult ret = dlg.ShowDialog();
-			if (ret == DialogResult.OK)
+			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				// CSVファイルに関連付けられたﾃﾝﾌﾟﾚｰﾄﾌｧｲﾙか判断する
 				if (CheckCsv(dlg.FileName) == false)
@@ -51,8 +50,7 @@ namespace WindowsApplication1
 					{
 						// ﾜｰﾌﾟﾛDBから抽出
 						Form3 frm = new Form3();
-						DialogResult ret2 = frm.ShowDialog();		// ﾀﾞｲｱﾛｸﾞ表示
-						if (ret2 == DialogResult.Cancel)
+						if (frm.ShowDialog() == DialogResult.Cancel)		// ﾀﾞｲｱﾛｸﾞ表示
 						{
 							// FileMode -1 with Close tells the owner that no document was opened.
 							FileMode = -1;
@@ -267,8 +265,7 @@ namespace WindowsApplication1
 			dlg.Filter = "CSVﾌｧｲﾙ(*.csv)|*.csv|ﾃｷｽﾄﾌｧｲﾙ(*.txt)|*.txt";
 			dlg.Title = "CSVファイルを開く";
 			dlg.RestoreDirectory = true;
-			DialogResult ret = dlg.ShowDialog();
-			if (ret == DialogResult.Cancel)
+			if (dlg.ShowDialog() == DialogResult.Cancel)
 			{
 				return null;
 			}
@@ -277,8 +274,7 @@ namespace WindowsApplication1
 				Form8 frm8 = new Form8();
 				frm8.sFilename = dlg.FileName;
 				frm8.csvList = csvList;
-				DialogResult ret2 = frm8.ShowDialog();			// ﾀﾞｲｱﾛｸﾞ表示
-				if (ret2 == DialogResult.Cancel)
+				if (frm8.ShowDialog() == DialogResult.Cancel)			// ﾀﾞｲｱﾛｸﾞ表示
 				{
 					// Cancelling the CSV check reopens the file dialog. The loop ends only when
 					// the user picks a file that passes the check, or cancels the file dialog.
@@ -318,7 +314,7 @@ namespace WindowsApplication1
 			// The output bitmap is the original image size divided by PRINT_ZOOM, rounded to the
 			// nearest pixel by adding 0.5 before truncating. For example, a width of 2481 with a
 			// ratio of 2 gives (int)1241.0 = 1241 pixels.
-			gPrintImage = new Bitmap((int)((float)gImageSizeOrg.Width / PRINT_ZOOM + 0.5f), (int)((float)gImageSizeOrg.Height / PRINT_ZOOM + 0.5f));
+			gPrintImage = new Bitmap((int)(gImageSizeOrg.Width / PRINT_ZOOM + 0.5f), (int)(gImageSizeOrg.Height / PRINT_ZOOM + 0.5f));
 
 
 			Graphics g = Graphics.FromImage(gPrintImage);
@@ -746,16 +742,16 @@ namespace WindowsApplication1
 		/// <param name="c"></param>
 		/// <param name="g"></param>
 		/// <param name="text"></param>
-		/// <param name="pt"></param>
+		/// <param name="layoutRect"></param>
 		/// <param name="strFormat"></param>
 		/// <returns></returns>
-		private float GetTextLineWidth(LabelText c, Graphics g, string text, RectangleF pt, StringFormat strFormat)
+		private float GetTextLineWidth(LabelText c, Graphics g, string text, RectangleF layoutRect, StringFormat strFormat)
 		{
 			float wd = 0f;
 			CharacterRange[] ranges = new CharacterRange[1];
 			ranges[0] = new CharacterRange(0, text.Length);
 			strFormat.SetMeasurableCharacterRanges(ranges);
-			Region[] regions = g.MeasureCharacterRanges(text, c.Font, pt, strFormat);
+			Region[] regions = g.MeasureCharacterRanges(text, c.Font, layoutRect, strFormat);
 			if (regions.Length > 0)
 			{
 				wd = regions[0].GetBounds(g).Width;
@@ -775,9 +771,7 @@ namespace WindowsApplication1
 		private float GetTextLineHeight(LabelText c, Graphics g, string text, StringFormat strFormat)
 		{
 			string[] sep = SeparateLine(text);
-			float ht = (float)c.Font.Height * sep.Length;
-
-			return ht;
+			return (float)c.Font.Height * sep.Length;
 		}
 
 		/// <summary>
@@ -790,8 +784,7 @@ namespace WindowsApplication1
 			string[] sep = { "\r\n" };
 			// Only CRLF splits lines. A lone LF stays inside a line. The result always has at
 			// least one element, even for an empty string.
-			string[] ret = text.Split(sep, StringSplitOptions.None);
-			return ret;
+			return text.Split(sep, StringSplitOptions.None);
 		}
 
 		/// <summary>
@@ -806,8 +799,7 @@ namespace WindowsApplication1
 			if (lines.Length <= 1) return lines[0];
 
 			string longest = "";
-			int ALength = lines.Length;
-			for (int i = 0; i < ALength; i++)
+			for (int i = 0; i < lines.Length; i++)
 			{
 				if (longest.Length < lines[i].Length)
 				{
@@ -824,34 +816,33 @@ namespace WindowsApplication1
 		/// <param name="g"></param>
 		/// <param name="text"></param>
 		/// <param name="brush"></param>
-		/// <param name="pt"></param>
+		/// <param name="layoutRect"></param>
 		/// <param name="strFormat"></param>
 		/// <param name="xStart"></param>
 		/// <param name="xSpace"></param>
 		/// <returns></returns>
         private SizeF DrawTextLine(LabelText c, Graphics g, string text, Brush brush,
-            RectangleF pt, StringFormat strFormat,
+            RectangleF layoutRect, StringFormat strFormat,
             float xStart, float xSpace)
         {
             float x = xStart;
             SizeF retSize = new SizeF();
             for (int i = 0; i < text.Length; i++)
             {
-                pt.X = x;
+                layoutRect.X = x;
                 // Each character is drawn on its own at x. Its width is measured within the whole
                 // string so that the font's spacing is included. The returned size is the size of
                 // the last character only.
-                g.DrawString(text.Substring(i, 1), c.Font, brush, pt, strFormat);
+                g.DrawString(text.Substring(i, 1), c.Font, brush, layoutRect, strFormat);
 
                 // サイズの取得
                 CharacterRange[] ranges = new CharacterRange[1];
                 ranges[0] = new CharacterRange(i, 1);
                 strFormat.SetMeasurableCharacterRanges(ranges);
-                Region[] regions = g.MeasureCharacterRanges(text, c.Font, pt, strFormat);
+                Region[] regions = g.MeasureCharacterRanges(text, c.Font, layoutRect, strFormat);
                 if (regions.Length > 0)
                 {
-                    RectangleF rect = regions[0].GetBounds(g);
-                    retSize.Width = rect.Width;
+                    retSize.Width = regions[0].GetBounds(g).Width;
                     retSize.Height = regions[0].GetBounds(g).Height;
                 }
                 x += retSize.Width + xSpace;
@@ -865,67 +856,66 @@ namespace WindowsApplication1
 		/// <param name="c"></param>
 		/// <param name="g"></param>
 		/// <param name="text"></param>
-		/// <param name="pt"></param>
+		/// <param name="layoutRect"></param>
 		/// <param name="strFormat"></param>
 		/// <returns></returns>
         private PointF DrawStartPointF(LabelText c, Graphics g, string text, 
-            RectangleF pt, StringFormat strFormat, SizeF drawSize,
+            RectangleF layoutRect, StringFormat strFormat, SizeF drawSize,
             bool isMultiLine)
         {
             int foreInt = int.Parse(c.Design.Substring(0, 1));
             int lowInt = int.Parse(c.Design.Substring(1, 1));
 
             // サイズの取得
-            SizeF sz1 = new SizeF(10000, 10000);
-            SizeF retSize = g.MeasureString(text, c.Font, sz1, strFormat);
+            SizeF retSize = g.MeasureString(text, c.Font, new SizeF(10000, 10000), strFormat);
 
-            PointF pt2 = new PointF(pt.X, pt.Y);
+            PointF startPoint = new PointF(layoutRect.X, layoutRect.Y);
 
             string cLongTx = text;
             if (isMultiLine == true)
             {
                 string[] strLines = SeparateLine(text);
                 // 複数行の高さも含める
-                retSize.Height += (CalcTatePitch(c, g, pt, strFormat, strLines, drawSize.Height) + 2.0f) * (strLines.Length - 1);
+                retSize.Height += (CalcTatePitch(c, g, layoutRect, strFormat, strLines, drawSize.Height) + 2.0f) * (strLines.Length - 1);
                 cLongTx = GetLongestLine(strLines);
             }
             // 文字ピッチは加算しておく
-            retSize.Width += (CalcYokoPitch(c, g, pt, strFormat, cLongTx, drawSize.Width) + 2.0f) * (cLongTx.Length - 1);
+            retSize.Width += (CalcYokoPitch(c, g, layoutRect, strFormat, cLongTx, drawSize.Width) + 2.0f) * (cLongTx.Length - 1);
 
             // 縦方向の位置決め
             if (lowInt == (int)Define.HorizontalEnum.CENTER)     //縦方向　中
             {
-                pt2.Y += (pt.Height - retSize.Height) / 2.0f;
+                startPoint.Y += (layoutRect.Height - retSize.Height) / 2.0f;
                 // A start at or above the top edge is pushed 1 unit inward when the text is taller
                 // than the box.
-                if (pt2.Y <= 0)
+                if (startPoint.Y <= 0)
                 {
-                    pt2.Y += 1.0f;
+                    startPoint.Y += 1.0f;
                 }
             }
             else if (lowInt == (int)Define.HorizontalEnum.RIGHT)	//縦方向　下
             {
-                pt2.Y += (pt.Height - retSize.Height);
+                startPoint.Y += (layoutRect.Height - retSize.Height);
             }
 
             //横方向配置
             if (foreInt == (int)Define.HorizontalEnum.CENTER) 	//横方向　中
             {
-                pt2.X += (pt.Width - retSize.Width) / 2.0f;
-                if (pt2.X <= 0)
+                startPoint.X += (layoutRect.Width - retSize.Width) / 2.0f;
+                if (startPoint.X <= 0)
                 {
-                    pt2.X += 1.0f;
+                    startPoint.X += 1.0f;
                 }
             }
             else if (foreInt == (int)Define.HorizontalEnum.RIGHT)		//横方向　右
             {
-                pt2.X += (pt.Width - retSize.Width);
+                startPoint.X += (layoutRect.Width - retSize.Width);
             }
 
-            return pt2;
+            return startPoint;
         }
 
-        private float CalcTatePitch(LabelText c, Graphics g, RectangleF pt, StringFormat strFormat, string[] lines, float ySize)
+        private float CalcTatePitch(LabelText c, Graphics g, RectangleF layoutRect, StringFormat strFormat, string[] lines, float ySize)
         {
             int foreInt = int.Parse(c.Design.Substring(0, 1));
             int lowInt = int.Parse(c.Design.Substring(1, 1));
@@ -933,11 +923,11 @@ namespace WindowsApplication1
 
             float pitch = 0;
             if ((lowInt == (int)Define.HorizontalEnum.JUSTIFIED)
-                && (ySize < pt.Height))
+                && (ySize < layoutRect.Height))
             {
                 // Spare height is shared across the gaps between lines. For example, a 100-unit
                 // box with 70 units of text on 4 lines gives 10 units per gap.
-                pitch = (pt.Height - ySize) / (lines.Length - 1);
+                pitch = (layoutRect.Height - ySize) / (lines.Length - 1);
             }
             else if (c.TatePitchNormal == false)
             {
@@ -947,7 +937,7 @@ namespace WindowsApplication1
             return pitch;
         }
 
-        private float CalcYokoPitch(LabelText c, Graphics g, RectangleF pt, StringFormat strFormat, string line, float xSize)
+        private float CalcYokoPitch(LabelText c, Graphics g, RectangleF layoutRect, StringFormat strFormat, string line, float xSize)
         {
             int foreInt = int.Parse(c.Design.Substring(0, 1));
             int lowInt = int.Parse(c.Design.Substring(1, 1));
@@ -956,13 +946,13 @@ namespace WindowsApplication1
             float pitch = 0;
             // The xSize argument is ignored. The width is always measured again from the line
             // itself.
-            xSize = this.GetTextLineWidth(c, g, line, pt, strFormat);
+            xSize = this.GetTextLineWidth(c, g, line, layoutRect, strFormat);
             if ((foreInt == (int)Define.HorizontalEnum.JUSTIFIED)
-                && (xSize < pt.Width))
+                && (xSize < layoutRect.Width))
             {
                 // Spare width is shared across the gaps between characters. For example, a
                 // 200-unit box with 140 units of text in 4 characters gives 20 units per gap.
-                pitch = (pt.Width - xSize) / (line.Length - 1);
+                pitch = (layoutRect.Width - xSize) / (line.Length - 1);
             }
             else if (c.YokoPitchNormal == false)
             {
@@ -1013,10 +1003,9 @@ namespace WindowsApplication1
             float x = 0.0f;    // 任意の単位
             float y = 0.0f;    // 任意の単位
 
-            RectangleF rct = prtSets.DefaultPageSettings.PrintableArea;
             // Converting from Display units to thousandths of an inch multiplies by 10, and the
             // division by 10 undoes that. x and y therefore stay in hundredths of an inch.
-            x = (float)(PrinterUnitConvert.Convert(rct.Left, PrinterUnit.Display, PrinterUnit.ThousandthsOfAnInch) / 10);
+            x = (float)(PrinterUnitConvert.Convert(prtSets.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.ThousandthsOfAnInch) / 10);
             y = (float)(PrinterUnitConvert.Convert(prtSets.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.ThousandthsOfAnInch) / 10);
             // A non-zero hard margin is raised to at least 20 (0.2 inch). A zero margin is left at
             // zero.
@@ -1082,9 +1071,8 @@ namespace WindowsApplication1
             // the same area of the image is drawn in both preview and print.
             RectangleF imgFrameSize = new RectangleF(gPageSize.X, gPageSize.Y, gPageSize.Width, gPageSize.Height);
 
-            PrintDocument pd = (PrintDocument)sender;
             //プレビュー画面じゃないとき
-            if (!pd.PrintController.IsPreview)
+            if (!((PrintDocument)sender).PrintController.IsPreview)
             {
                 //記事のソースが間違いなのでしっかり調整する
                 if (gPageSize.X == x * gMag)

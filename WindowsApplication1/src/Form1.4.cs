@@ -76,8 +76,8 @@ namespace WindowsApplication1
                 pictureBox1.Visible = true;
                 this.Cursor = Cursors.Default;
                 //文書名表示
-                string sTemp = psTemplateFileName.Substring(psTemplateFileName.LastIndexOf("\\") + 1);
-                this.Text = sTitle + " [帳票編集：" + sTemp + "][患者番号：" + sPTID + "]";
+                string sFileName = psTemplateFileName.Substring(psTemplateFileName.LastIndexOf("\\") + 1);
+                this.Text = sTitle + " [帳票編集：" + sFileName + "][患者番号：" + sPTID + "]";
                 //患者ID表示
                 frm10.PatientID = sPTID;
                 frm10.ReLoad();
@@ -130,8 +130,8 @@ namespace WindowsApplication1
                 }
 
                 //テンプレート名表示
-                string sTemp = psTemplateFileName.Substring(psTemplateFileName.LastIndexOf("\\") + 1);
-                this.Text = sTitle + " [テンプレート編集：" + sTemp + "]";
+                string sFileName = psTemplateFileName.Substring(psTemplateFileName.LastIndexOf("\\") + 1);
+                this.Text = sTitle + " [テンプレート編集：" + sFileName + "]";
                 ToolBarActive(true, true);
                 this.pictureBox1.Visible = true;
                 this.Cursor = Cursors.Default;
@@ -145,12 +145,12 @@ namespace WindowsApplication1
         {
             if (psTemplateFileName != "")
             {
-                string sTemp = Path.GetExtension(psTemplateFileName).ToLower();
+                string sExtension = Path.GetExtension(psTemplateFileName).ToLower();
                 // A plain save writes to the current file only when its extension matches the
                 // editing mode: .wdt for a template, .wdd for a document. Any other combination
                 // goes through Save As so that a template is not written under a document name, or
                 // the reverse.
-                if ((sTemp == ".wdt" && bDocument == false) || (sTemp == ".wdd" && bDocument == true))
+                if ((sExtension == ".wdt" && bDocument == false) || (sExtension == ".wdd" && bDocument == true))
                 {
                     //複数ページ帳票？
                     if (gPageMax > 1 && bDocument == true)
@@ -236,14 +236,14 @@ namespace WindowsApplication1
                 // the newly chosen file.
                 this.psTemplateFileName = sfd.FileName;
 
-                string sTemp = psTemplateFileName.Substring(psTemplateFileName.LastIndexOf("\\") + 1);
+                string sFileName = psTemplateFileName.Substring(psTemplateFileName.LastIndexOf("\\") + 1);
                 if (bDocument == false)
                 {
-                    this.Text = sTitle + " [" + sTemp + "]";
+                    this.Text = sTitle + " [" + sFileName + "]";
                 }
                 else
                 {
-                    this.Text = sTitle + " [帳票編集：" + sTemp + "][患者番号：" + sPTID + "]";
+                    this.Text = sTitle + " [帳票編集：" + sFileName + "][患者番号：" + sPTID + "]";
                 }
 
 
@@ -253,8 +253,7 @@ namespace WindowsApplication1
         private void ページ設定ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             pageSetupDialog1.PrinterSettings = prtSets;
-            DialogResult ret = pageSetupDialog1.ShowDialog();
-            if (ret == DialogResult.OK)
+            if (pageSetupDialog1.ShowDialog() == DialogResult.OK)
             {
                 prtSets = pageSetupDialog1.PrinterSettings;
                 printDialog1.Document.PrinterSettings = prtSets;
@@ -295,10 +294,8 @@ namespace WindowsApplication1
                 printDialog1.PrinterSettings.FromPage = this.gPageMin;
                 printDialog1.PrinterSettings.ToPage = this.gPageMax;
                 printDialog1.AllowSomePages = true;
-                printDialog1.PrinterSettings.Copies = (short)1;
-                DialogResult ret = printDialog1.ShowDialog();
-
-                if (ret == DialogResult.OK)
+                printDialog1.PrinterSettings.Copies = 1;
+                if (printDialog1.ShowDialog() == DialogResult.OK)
                 {
                     gIsPrintPreview = false;
                     //1インチはハードマージン(プリンタにより差がある)
@@ -596,8 +593,7 @@ namespace WindowsApplication1
         {
             // CSV binding and database binding cannot be used together. Loading a CSV removes
             // every field's database binding, so the user is asked to confirm first.
-            DialogResult result = MessageBox.Show("一行目に項目名が記載されたCSVファイルを読み込んでください。\r\nCSVを読み込むとWOLF DBに関連付けられた設定は無効になります。\r\nCSVとWOLF DBの関連付けは同時に使用できませんのでご注意ください。", "BRILELIX", MessageBoxButtons.OKCancel);
-            if (result == DialogResult.Cancel)
+            if (MessageBox.Show("一行目に項目名が記載されたCSVファイルを読み込んでください。\r\nCSVを読み込むとWOLF DBに関連付けられた設定は無効になります。\r\nCSVとWOLF DBの関連付けは同時に使用できませんのでご注意ください。", "BRILELIX", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 return;
             }
