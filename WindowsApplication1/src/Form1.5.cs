@@ -123,8 +123,8 @@ namespace WindowsApplication1
 					// 2000-pixel-wide image in a 2000-pixel client at zoom 200 gives 2000 / (2000
 					// / 200 * 100) = 2. CalcZoom first removes the zoom, then this factor maps to
 					// the image.
-					float wX = (float)pictureBox1.Image.Width  / ((float)pictureBox1.ClientSize.Width / (float)iZoomSetting * 100f);
-					float wY = (float)pictureBox1.Image.Height / ((float)pictureBox1.ClientSize.Height / (float)iZoomSetting * 100f);
+					float wX = pictureBox1.Image.Width  / ((float)pictureBox1.ClientSize.Width / iZoomSetting * 100f);
+					float wY = pictureBox1.Image.Height / ((float)pictureBox1.ClientSize.Height / iZoomSetting * 100f);
 
 					// オートサイズラベルテキスト画面追加。
 					Cursor holdCursor = this.Cursor;
@@ -136,11 +136,11 @@ namespace WindowsApplication1
 					// This undoes the zoom before scaling to image pixels, so the point passed to
 					// getBox is in bitmap coordinates.
 					if (iZoomSetting != ZOOM_NORMAL) {
-						pSel.X = CalcZoom(pSel.X, iZoomSetting, (double)ZOOM_NORMAL);
-						pSel.Y = CalcZoom(pSel.Y, iZoomSetting, (double)ZOOM_NORMAL);
+						pSel.X = CalcZoom(pSel.X, iZoomSetting, ZOOM_NORMAL);
+						pSel.Y = CalcZoom(pSel.Y, iZoomSetting, ZOOM_NORMAL);
 					}
-					pSel.X = (int)((float)pSel.X * wX);
-					pSel.Y = (int)((float)pSel.Y * wY);
+					pSel.X = (int)(pSel.X * wX);
+					pSel.Y = (int)(pSel.Y * wY);
 					// This passes the width-priority flag. When it is false, this branch was
 					// entered through gTextPriorHeight.
 					setUpInfo.priority = gTextPriorWidth;
@@ -172,17 +172,17 @@ namespace WindowsApplication1
 						// This maps back from image pixels to 100% display pixels and then
 						// reapplies the zoom. The +1 shifts the label just inside the detected box
 						// edge.
-						Point labelTextPoint = new Point((int)((float)boxInfo.Start.X / wX) + 1,
-														 (int)((float)boxInfo.Start.Y / wY) + 1);
+						Point labelTextPoint = new Point((int)(boxInfo.Start.X / wX) + 1,
+														 (int)(boxInfo.Start.Y / wY) + 1);
 
-						Size labelTextSize = new Size((int)((float)(boxInfo.End.X - boxInfo.Start.X) / wX) + 1,
-													  (int)((float)(boxInfo.End.Y - boxInfo.Start.Y) / wY) + 1);
+						Size labelTextSize = new Size((int)((boxInfo.End.X - boxInfo.Start.X) / wX) + 1,
+													  (int)((boxInfo.End.Y - boxInfo.Start.Y) / wY) + 1);
 
 						if (iZoomSetting != ZOOM_NORMAL) {
-							labelTextPoint.X  = CalcZoom(labelTextPoint.X,  (double)ZOOM_NORMAL, iZoomSetting);
-							labelTextPoint.Y  = CalcZoom(labelTextPoint.Y,  (double)ZOOM_NORMAL, iZoomSetting);
-							labelTextSize.Width  = CalcZoom(labelTextSize.Width,  (double)ZOOM_NORMAL, iZoomSetting);
-							labelTextSize.Height = CalcZoom(labelTextSize.Height, (double)ZOOM_NORMAL, iZoomSetting);
+							labelTextPoint.X  = CalcZoom(labelTextPoint.X,  ZOOM_NORMAL, iZoomSetting);
+							labelTextPoint.Y  = CalcZoom(labelTextPoint.Y,  ZOOM_NORMAL, iZoomSetting);
+							labelTextSize.Width  = CalcZoom(labelTextSize.Width,  ZOOM_NORMAL, iZoomSetting);
+							labelTextSize.Height = CalcZoom(labelTextSize.Height, ZOOM_NORMAL, iZoomSetting);
 						}
 
 						labelText1.Location  = labelTextPoint;
@@ -190,8 +190,7 @@ namespace WindowsApplication1
 
 						labelText1.Zoom = iZoomSetting;
 
-						Rectangle parentBounds = GetEditBounds();
-						labelText1.ParentBounds = parentBounds;
+						labelText1.ParentBounds = GetEditBounds();
 
 						labelText1.Select();
 					}
@@ -215,8 +214,8 @@ namespace WindowsApplication1
 		private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (bCheckMode) {
-				float wX = (float)pictureBox1.Image.Width  / ((float)pictureBox1.ClientSize.Width / (float)iZoomSetting * 100f);
-				float wY = (float)pictureBox1.Image.Height / ((float)pictureBox1.ClientSize.Height / (float)iZoomSetting * 100f);
+				float wX = pictureBox1.Image.Width  / ((float)pictureBox1.ClientSize.Width / iZoomSetting * 100f);
+				float wY = pictureBox1.Image.Height / ((float)pictureBox1.ClientSize.Height / iZoomSetting * 100f);
 
 				// チェックボックス自動追加機能でマウスのドラッグ終了。
 				pEnd = e.Location;
@@ -232,15 +231,15 @@ namespace WindowsApplication1
 
 				// マウス座標と画像の座標は異なるので座標合わせる。
 				if (iZoomSetting != ZOOM_NORMAL) {
-					pStart.X = CalcZoom(pStart.X, iZoomSetting, (double)ZOOM_NORMAL);
-					pStart.Y = CalcZoom(pStart.Y, iZoomSetting, (double)ZOOM_NORMAL);
-					pEnd.X   = CalcZoom(pEnd.X,   iZoomSetting, (double)ZOOM_NORMAL);
-					pEnd.Y   = CalcZoom(pEnd.Y,   iZoomSetting, (double)ZOOM_NORMAL);
+					pStart.X = CalcZoom(pStart.X, iZoomSetting, ZOOM_NORMAL);
+					pStart.Y = CalcZoom(pStart.Y, iZoomSetting, ZOOM_NORMAL);
+					pEnd.X   = CalcZoom(pEnd.X,   iZoomSetting, ZOOM_NORMAL);
+					pEnd.Y   = CalcZoom(pEnd.Y,   iZoomSetting, ZOOM_NORMAL);
 				}
-				pStart.X = (int)((float)pStart.X * wX);
-				pStart.Y = (int)((float)pStart.Y * wY);
-				pEnd.X   = (int)((float)pEnd.X * wX);
-				pEnd.Y   = (int)((float)pEnd.Y * wY);
+				pStart.X = (int)(pStart.X * wX);
+				pStart.Y = (int)(pStart.Y * wY);
+				pEnd.X   = (int)(pEnd.X * wX);
+				pEnd.Y   = (int)(pEnd.Y * wY);
 
 				// checkPoint runs on image-pixel coordinates, after the zoom and scale conversion.
 				checkPoint();
@@ -253,17 +252,17 @@ namespace WindowsApplication1
 					return;
 
 				foreach (CheckBoxInfo cbox in boxInfoList) {
-					Point ptCheckBox = new Point((int)((float)cbox.StartX / wX), (int)((float)cbox.StartY / wY));
+					Point ptCheckBox = new Point((int)(cbox.StartX / wX), (int)(cbox.StartY / wY));
 					// The size is rounded to the nearest pixel and widened by 2 so the control
 					// covers the printed box border.
-					Size szCheckBox = new Size((int)(((float)(cbox.EndX - cbox.StartX) / wX) + 0.5) + 2,
-											   (int)(((float)(cbox.EndY - cbox.StartY) / wY) + 0.5) + 2);
+					Size szCheckBox = new Size((int)(((cbox.EndX - cbox.StartX) / wX) + 0.5) + 2,
+											   (int)(((cbox.EndY - cbox.StartY) / wY) + 0.5) + 2);
 
 					if (iZoomSetting != ZOOM_NORMAL) {
-						ptCheckBox.X  = CalcZoom(ptCheckBox.X,  (double)ZOOM_NORMAL, iZoomSetting);
-						ptCheckBox.Y  = CalcZoom(ptCheckBox.Y,  (double)ZOOM_NORMAL, iZoomSetting);
-						szCheckBox.Width  = CalcZoom(szCheckBox.Width,  (double)ZOOM_NORMAL, iZoomSetting);
-						szCheckBox.Height = CalcZoom(szCheckBox.Height, (double)ZOOM_NORMAL, iZoomSetting);
+						ptCheckBox.X  = CalcZoom(ptCheckBox.X,  ZOOM_NORMAL, iZoomSetting);
+						ptCheckBox.Y  = CalcZoom(ptCheckBox.Y,  ZOOM_NORMAL, iZoomSetting);
+						szCheckBox.Width  = CalcZoom(szCheckBox.Width,  ZOOM_NORMAL, iZoomSetting);
+						szCheckBox.Height = CalcZoom(szCheckBox.Height, ZOOM_NORMAL, iZoomSetting);
 					}
 
 					// Boxes that are already registered are skipped, so dragging over the same
@@ -282,8 +281,7 @@ namespace WindowsApplication1
 
 						checkBox.Invalidate();
 
-						Rectangle parentBounds = GetEditBounds();
-						checkBox.ParentBounds = parentBounds;
+						checkBox.ParentBounds = GetEditBounds();
 					}
 				}
 
@@ -309,12 +307,12 @@ namespace WindowsApplication1
 
 				// These swaps put pStart at the top-left and pEnd at the bottom-right, so drags in
 				// any direction work with the containment test below.
-				int centerX, centerY;
+				int swapX, swapY;
 				if (pStart.X > pEnd.X) {
-					centerX = pStart.X; pStart.X = pEnd.X; pEnd.X = centerX;
+					swapX = pStart.X; pStart.X = pEnd.X; pEnd.X = swapX;
 				}
 				if (pStart.Y > pEnd.Y) {
-					centerY = pStart.Y; pStart.Y = pEnd.Y; pEnd.Y = centerY;
+					swapY = pStart.Y; pStart.Y = pEnd.Y; pEnd.Y = swapY;
 				}
 
 				// コントロール選択のコントロールがあれば解除。
@@ -349,8 +347,7 @@ namespace WindowsApplication1
 					}
 				}
 
-				Rectangle epb = GetEditBounds();
-				gDCUnit.ParentBounds = epb;
+				gDCUnit.ParentBounds = GetEditBounds();
 
 				pictureBox1.Refresh();
 			} else if (bBlockMode) {
@@ -367,20 +364,20 @@ namespace WindowsApplication1
 				gIsControlBlockMode = false;
 				toolStripButtonControlBlock.Checked = false;
 
-				float wX = (float)pictureBox1.Image.Width  / ((float)pictureBox1.ClientSize.Width / (float)iZoomSetting * 100f);
-				float wY = (float)pictureBox1.Image.Height / ((float)pictureBox1.ClientSize.Height / (float)iZoomSetting * 100f);
+				float wX = pictureBox1.Image.Width  / ((float)pictureBox1.ClientSize.Width / iZoomSetting * 100f);
+				float wY = pictureBox1.Image.Height / ((float)pictureBox1.ClientSize.Height / iZoomSetting * 100f);
 
 				// マウス座標と画像の座標は異なるので座標合わせる。
-				pStart.X = (int)((float)pStart.X * wX);
-				pStart.Y = (int)((float)pStart.Y * wY);
-				pEnd.X   = (int)((float)pEnd.X * wX);
-				pEnd.Y   = (int)((float)pEnd.Y * wY);
+				pStart.X = (int)(pStart.X * wX);
+				pStart.Y = (int)(pStart.Y * wY);
+				pEnd.X   = (int)(pEnd.X * wX);
+				pEnd.Y   = (int)(pEnd.Y * wY);
 
 				Point pStartNotChange = new Point(0, 0);
 				Point pEndNotChange   = new Point(0, 0);
 				Point clickSize = new Point(0, 0);
-				int dpt = 0;
-				int ipx = 0; int ipy = 0;
+				int runLength = 0;
+				int stepX = 0; int stepY = 0;
 
 				// Half the drag's extent on each axis. On the run axis this is reset to 0 below,
 				// so samples run along the centre line of the short axis.
@@ -402,26 +399,26 @@ namespace WindowsApplication1
 					pEndNotChange.Y   = pStart.Y;
 				}
 
-				// The longer side of the drag sets the run direction: ipx=1 for a row or ipy=1 for
-				// a column, with dpt as its length.
+				// The longer side of the drag sets the run direction: stepX=1 for a row or stepY=1 for
+				// a column, with runLength as its length.
 				if (Math.Abs(pStart.X - pEnd.X) > Math.Abs(pStart.Y - pEnd.Y)) {
 					clickSize.X = 0;
 
 					if (pEnd.X > pStart.X) {
-						dpt = pEnd.X - pStart.X;
+						runLength = pEnd.X - pStart.X;
 					} else {
-						dpt = pStart.X - pEnd.X;
+						runLength = pStart.X - pEnd.X;
 					}
-					ipx = 1;
+					stepX = 1;
 				} else {
 					clickSize.Y = 0;
 
 					if (pEnd.Y > pStart.Y) {
-						dpt = pEnd.Y - pStart.Y;
+						runLength = pEnd.Y - pStart.Y;
 					} else {
-						dpt = pStart.Y - pEnd.Y;
+						runLength = pStart.Y - pEnd.Y;
 					}
-					ipy = 1;
+					stepY = 1;
 				}
 
 				// コントロール選択のコントロールがあれば解除。
@@ -429,14 +426,14 @@ namespace WindowsApplication1
 				frm10.FocusControl = null;
 				gDCUnit.RemoveAll();
 
-				Point beforeEndPoint = new Point(0, 0);
-				Size beforeEndSize = new Size(0, 0);
+				Point firstLabelPoint = new Point(0, 0);
+				Size firstLabelSize = new Size(0, 0);
 				// Boxes are probed every 10 units along the run. For example, a run of 95 gives
 				// samples at 0, 10 and so on up to 90.
-				for ( int itr = 0 ; itr < dpt ; itr+=10 ) {
+				for ( int itr = 0 ; itr < runLength ; itr+=10 ) {
 					Point pFirst;
 
-					pFirst = new Point(pStartNotChange.X + clickSize.X + itr * ipx, pStartNotChange.Y + clickSize.Y + itr * ipy);
+					pFirst = new Point(pStartNotChange.X + clickSize.X + itr * stepX, pStartNotChange.Y + clickSize.Y + itr * stepY);
 
 					Point pFirstNC;
 					Point pEndNC;
@@ -446,12 +443,12 @@ namespace WindowsApplication1
 
 					// マウス座標と画像の座標は異なるので座標合わせる。
 					if (iZoomSetting != ZOOM_NORMAL) {
-						pFirst.X    = CalcZoom(pFirst.X,    iZoomSetting, (double)ZOOM_NORMAL);
-						pFirst.Y    = CalcZoom(pFirst.Y,    iZoomSetting, (double)ZOOM_NORMAL);
-						pFirstNC.X  = CalcZoom(pFirstNC.X,  iZoomSetting, (double)ZOOM_NORMAL);
-						pFirstNC.Y  = CalcZoom(pFirstNC.Y,  iZoomSetting, (double)ZOOM_NORMAL);
-						pEndNC.X    = CalcZoom(pEndNC.X,    iZoomSetting, (double)ZOOM_NORMAL);
-						pEndNC.Y    = CalcZoom(pEndNC.Y,    iZoomSetting, (double)ZOOM_NORMAL);
+						pFirst.X    = CalcZoom(pFirst.X,    iZoomSetting, ZOOM_NORMAL);
+						pFirst.Y    = CalcZoom(pFirst.Y,    iZoomSetting, ZOOM_NORMAL);
+						pFirstNC.X  = CalcZoom(pFirstNC.X,  iZoomSetting, ZOOM_NORMAL);
+						pFirstNC.Y  = CalcZoom(pFirstNC.Y,  iZoomSetting, ZOOM_NORMAL);
+						pEndNC.X    = CalcZoom(pEndNC.X,    iZoomSetting, ZOOM_NORMAL);
+						pEndNC.Y    = CalcZoom(pEndNC.Y,    iZoomSetting, ZOOM_NORMAL);
 					}
 
 					setUpInfo.priority = gTextPriorWidth;
@@ -465,11 +462,11 @@ namespace WindowsApplication1
 							boxInfo.End.X   <= pEndNC.X   && boxInfo.End.Y   <= pEndNC.Y) {
 							bool isRegister = true;
 
-							Point labelPoint = new Point((int)((float)boxInfo.Start.X / wX) + 1,
-														 (int)((float)boxInfo.Start.Y / wY) + 1);
+							Point labelPoint = new Point((int)(boxInfo.Start.X / wX) + 1,
+														 (int)(boxInfo.Start.Y / wY) + 1);
 
-							Size labelSize = new Size((int)((float)(boxInfo.End.X - boxInfo.Start.X) / wX) + 1,
-													  (int)((float)(boxInfo.End.Y - boxInfo.Start.Y) / wY) + 1);
+							Size labelSize = new Size((int)((boxInfo.End.X - boxInfo.Start.X) / wX) + 1,
+													  (int)((boxInfo.End.Y - boxInfo.Start.Y) / wY) + 1);
 
 							// The label is inset 2 on each side, 4 in total, so it sits inside the
 							// printed lines. Anything narrower or shorter than 10 after the inset
@@ -484,19 +481,19 @@ namespace WindowsApplication1
 							}
 
 							if (iZoomSetting != ZOOM_NORMAL) {
-								labelPoint.X  = CalcZoom(labelPoint.X,  (double)ZOOM_NORMAL, iZoomSetting);
-								labelPoint.Y  = CalcZoom(labelPoint.Y,  (double)ZOOM_NORMAL, iZoomSetting);
-								labelSize.Width  = CalcZoom(labelSize.Width,  (double)ZOOM_NORMAL, iZoomSetting);
-								labelSize.Height = CalcZoom(labelSize.Height, (double)ZOOM_NORMAL, iZoomSetting);
+								labelPoint.X  = CalcZoom(labelPoint.X,  ZOOM_NORMAL, iZoomSetting);
+								labelPoint.Y  = CalcZoom(labelPoint.Y,  ZOOM_NORMAL, iZoomSetting);
+								labelSize.Width  = CalcZoom(labelSize.Width,  ZOOM_NORMAL, iZoomSetting);
+								labelSize.Height = CalcZoom(labelSize.Height, ZOOM_NORMAL, iZoomSetting);
 							}
 
 							// After the first label, later ones take its row Y, or its column X,
 							// so the run stays aligned.
-							if (beforeEndPoint.X != 0 || beforeEndPoint.Y != 0) {
+							if (firstLabelPoint.X != 0 || firstLabelPoint.Y != 0) {
 								if (clickSize.X == 0) {
-									labelPoint.Y = beforeEndPoint.Y;
+									labelPoint.Y = firstLabelPoint.Y;
 								} else {
-									labelPoint.X = beforeEndPoint.X;
+									labelPoint.X = firstLabelPoint.X;
 								}
 							}
 
@@ -536,22 +533,21 @@ namespace WindowsApplication1
 
 								// The first label's position and size are kept. Every label in the
 								// run is given the first label's size.
-								if (beforeEndPoint.X == 0 && beforeEndPoint.Y == 0) {
-									beforeEndPoint = labelPoint;
+								if (firstLabelPoint.X == 0 && firstLabelPoint.Y == 0) {
+									firstLabelPoint = labelPoint;
 								}
 								labelText1.Location  = labelPoint;
 
-								if (beforeEndSize.Width == 0 && beforeEndSize.Height == 0) {
-									beforeEndSize = labelSize;
+								if (firstLabelSize.Width == 0 && firstLabelSize.Height == 0) {
+									firstLabelSize = labelSize;
 								}
-								labelText1.Size = beforeEndSize;
+								labelText1.Size = firstLabelSize;
 
 								labelText1.Zoom = iZoomSetting;
 
 								labelText1.Select();
 
-								Rectangle parentBounds = GetEditBounds();
-								labelText1.ParentBounds = parentBounds;
+								labelText1.ParentBounds = GetEditBounds();
 
 								gDCUnit.Add(labelText1);
 							}
@@ -563,33 +559,32 @@ namespace WindowsApplication1
 				// follows the order along the run.
 				if (gDCUnit.Count > 0) {
 					// X軸方向のサイズが長い時にラベル並び替え。
-					for (int dih = 0 ; dih < gDCUnit.Labels.Count - 1 ; dih++) {
-						LabelText ltMae = gDCUnit.Labels[dih] as LabelText;
+					for (int i = 0 ; i < gDCUnit.Labels.Count - 1 ; i++) {
+						LabelText ltMae = gDCUnit.Labels[i] as LabelText;
 
-						for (int i2 = dih + 1 ; i2 < gDCUnit.Labels.Count ; i2++) {
-							LabelText ltAto = gDCUnit.Labels[i2] as LabelText;
+						for (int j = i + 1 ; j < gDCUnit.Labels.Count ; j++) {
+							LabelText ltAto = gDCUnit.Labels[j] as LabelText;
 
-							int vcptmp, vcptmae;
+							int posAto, posMae;
 							if (Math.Abs(pStart.X - pEnd.X) > Math.Abs(pStart.Y - pEnd.Y)) {
-								vcptmp  = ltAto.Location.X;
-								vcptmae = ltMae.Location.X;
+								posAto  = ltAto.Location.X;
+								posMae = ltMae.Location.X;
 							} else {
-								vcptmp  = ltAto.Location.Y;
-								vcptmae = ltMae.Location.Y;
+								posAto  = ltAto.Location.Y;
+								posMae = ltMae.Location.Y;
 							}
 
-							if (vcptmp < vcptmae) {
-								gDCUnit.Labels.RemoveAt(i2);
-								gDCUnit.Labels.Insert(dih, ltAto);
-								ltMae = gDCUnit.Labels[dih] as LabelText;
+							if (posAto < posMae) {
+								gDCUnit.Labels.RemoveAt(j);
+								gDCUnit.Labels.Insert(i, ltAto);
+								ltMae = gDCUnit.Labels[i] as LabelText;
 
 								continue;
 							}
 						}
 					}
 
-					Rectangle parentBounds = GetEditBounds();
-					gDCUnit.ParentBounds = parentBounds;
+					gDCUnit.ParentBounds = GetEditBounds();
 				}
 
 				pictureBox1.Cursor = Cursors.Default;

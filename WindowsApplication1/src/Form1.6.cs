@@ -23,21 +23,19 @@ namespace WindowsApplication1
             }
 
 
-            ArrayList arr = new ArrayList(iControls);
+            ArrayList controlList = new ArrayList(iControls);
             
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
 
             // XML宣言を作成
-            System.Xml.XmlDeclaration xDec = xDoc.CreateXmlDeclaration("1.0", "Shift_JIS", null);
-            xDoc.AppendChild(xDec);
+            xDoc.AppendChild(xDoc.CreateXmlDeclaration("1.0", "Shift_JIS", null));
             System.Xml.XmlElement root = xDoc.CreateElement("WOLFDocumentToolTemplate");
             xDoc.AppendChild(root);
 
             System.Xml.XmlElement build = xDoc.CreateElement("BuildNumber");
             root.AppendChild(build);
 
-            System.Xml.XmlText buildText = xDoc.CreateTextNode(gBuildNumber);
-            build.AppendChild(buildText);
+            build.AppendChild(xDoc.CreateTextNode(gBuildNumber));
 
             // The patient ID is written only for document output, where each saved file belongs to
             // one patient.
@@ -45,8 +43,7 @@ namespace WindowsApplication1
             {
                 System.Xml.XmlElement eld = xDoc.CreateElement("PatientID");
                 root.AppendChild(eld);
-                System.Xml.XmlText xTextD = xDoc.CreateTextNode(sPatientID);
-                eld.AppendChild(xTextD);
+                eld.AppendChild(xDoc.CreateTextNode(sPatientID));
             }
 
 
@@ -85,8 +82,7 @@ namespace WindowsApplication1
 
                 sFile = "\\" + System.IO.Path.GetFileName(psImageFileName);
             }
-            System.Xml.XmlText xText2 = xDoc.CreateTextNode(sFile);
-            el2.AppendChild(xText2);
+            el2.AppendChild(xDoc.CreateTextNode(sFile));
             System.Xml.XmlAttribute atr15 = xDoc.CreateAttribute("DPI");
             atr15.InnerText = giDpi.ToString();
             el2.Attributes.Append(atr15);
@@ -158,17 +154,16 @@ namespace WindowsApplication1
                         System.Xml.XmlElement ci_el = xDoc.CreateElement("CsvItem");
                         cl_el.AppendChild(ci_el);
 
-                        System.Xml.XmlText ci_text = xDoc.CreateTextNode(csvListRow[i].ToString());
-                        ci_el.AppendChild(ci_text);
+                        ci_el.AppendChild(xDoc.CreateTextNode(csvListRow[i].ToString()));
                     }
                 }
             }
 
-            for (int i = 0; i < arr.Count; i++)
+            for (int i = 0; i < controlList.Count; i++)
             {
-                if (arr[i] is DocControlLib.LabelText)
+                if (controlList[i] is DocControlLib.LabelText)
                 {
-                    DocControlLib.LabelText Lt = (DocControlLib.LabelText)arr[i];
+                    DocControlLib.LabelText Lt = (DocControlLib.LabelText)controlList[i];
 
                     System.Xml.XmlElement el = xDoc.CreateElement("LabelText");
 
@@ -179,28 +174,28 @@ namespace WindowsApplication1
                     // W and H for every control type.
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atr1.InnerText = CalcZoom(Lt.Left, iZoomSetting, 100.0).ToString();
+                        atr1.InnerText = CalcZoom(Lt.Left, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el.Attributes.Append(atr1);
                     System.Xml.XmlAttribute atr2 = xDoc.CreateAttribute("Y");
                     atr2.InnerText = Lt.Top.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atr2.InnerText = CalcZoom(Lt.Top, iZoomSetting, 100.0).ToString();
+                        atr2.InnerText = CalcZoom(Lt.Top, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el.Attributes.Append(atr2);
                     System.Xml.XmlAttribute atr3 = xDoc.CreateAttribute("W");
                     atr3.InnerText = Lt.Width.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atr3.InnerText = CalcZoom(Lt.Width, iZoomSetting, 100.0).ToString();
+                        atr3.InnerText = CalcZoom(Lt.Width, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el.Attributes.Append(atr3);
                     System.Xml.XmlAttribute atr4 = xDoc.CreateAttribute("H");
                     atr4.InnerText = Lt.Height.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atr4.InnerText = CalcZoom(Lt.Height, iZoomSetting, 100.0).ToString();
+                        atr4.InnerText = CalcZoom(Lt.Height, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el.Attributes.Append(atr4);
 
@@ -308,8 +303,7 @@ namespace WindowsApplication1
                     el.Attributes.Append(at20_2);
 
                     System.Xml.XmlElement elMessage = xDoc.CreateElement("TextMessage");
-                    System.Xml.XmlText s00 = xDoc.CreateTextNode(Lt.SText);
-                    elMessage.AppendChild(s00);
+                    elMessage.AppendChild(xDoc.CreateTextNode(Lt.SText));
 
                     el.AppendChild(elMessage);
 
@@ -341,8 +335,7 @@ namespace WindowsApplication1
                             if (Lt.GetDataAt(iDataCount) != "")
                             {
                                 System.Xml.XmlElement el31 = xDoc.CreateElement("DataList");
-                                System.Xml.XmlText s34 = xDoc.CreateTextNode(Lt.GetDataAt(iDataCount));
-                                el31.AppendChild(s34);
+                                el31.AppendChild(xDoc.CreateTextNode(Lt.GetDataAt(iDataCount)));
                                 el.AppendChild(el31);
                             }
                         }
@@ -350,9 +343,9 @@ namespace WindowsApplication1
 
                     root.AppendChild(el);
                 }
-                else if (arr[i] is DocControlLib.CustomCheckbox)
+                else if (controlList[i] is DocControlLib.CustomCheckbox)
                 {
-                    DocControlLib.CustomCheckbox cc = (DocControlLib.CustomCheckbox)arr[i];
+                    DocControlLib.CustomCheckbox cc = (DocControlLib.CustomCheckbox)controlList[i];
 
                     System.Xml.XmlElement el41 = xDoc.CreateElement("CustomCheckbox");
 
@@ -360,28 +353,28 @@ namespace WindowsApplication1
                     atx1.InnerText = cc.Left.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atx1.InnerText = CalcZoom(cc.Left, iZoomSetting, 100.0).ToString();
+                        atx1.InnerText = CalcZoom(cc.Left, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(atx1);
                     System.Xml.XmlAttribute aty1 = xDoc.CreateAttribute("Y");
                     aty1.InnerText = cc.Top.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        aty1.InnerText = CalcZoom(cc.Top, iZoomSetting, 100.0).ToString();
+                        aty1.InnerText = CalcZoom(cc.Top, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(aty1);
                     System.Xml.XmlAttribute atw1 = xDoc.CreateAttribute("W");
                     atw1.InnerText = cc.Width.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atw1.InnerText = CalcZoom(cc.Width, iZoomSetting, 100.0).ToString();
+                        atw1.InnerText = CalcZoom(cc.Width, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(atw1);
                     System.Xml.XmlAttribute ath1 = xDoc.CreateAttribute("H");
                     ath1.InnerText = cc.Height.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        ath1.InnerText = CalcZoom(cc.Height, iZoomSetting, 100.0).ToString();
+                        ath1.InnerText = CalcZoom(cc.Height, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(ath1);
                     System.Xml.XmlAttribute atc1 = xDoc.CreateAttribute("Check");
@@ -408,9 +401,9 @@ namespace WindowsApplication1
                     root.AppendChild(el41);
 
                 }
-                else if (arr[i] is DocControlLib.CustomCircle)
+                else if (controlList[i] is DocControlLib.CustomCircle)
                 {
-                    DocControlLib.CustomCircle cc = (DocControlLib.CustomCircle)arr[i];
+                    DocControlLib.CustomCircle cc = (DocControlLib.CustomCircle)controlList[i];
 
                     System.Xml.XmlElement el41 = xDoc.CreateElement("CustomCircle");
 
@@ -418,28 +411,28 @@ namespace WindowsApplication1
                     atx1.InnerText = cc.Left.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atx1.InnerText = CalcZoom(cc.Left, iZoomSetting, 100.0).ToString();
+                        atx1.InnerText = CalcZoom(cc.Left, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(atx1);
                     System.Xml.XmlAttribute aty1 = xDoc.CreateAttribute("Y");
                     aty1.InnerText = cc.Top.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        aty1.InnerText = CalcZoom(cc.Top, iZoomSetting, 100.0).ToString();
+                        aty1.InnerText = CalcZoom(cc.Top, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(aty1);
                     System.Xml.XmlAttribute atw1 = xDoc.CreateAttribute("W");
                     atw1.InnerText = cc.Width.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        atw1.InnerText = CalcZoom(cc.Width, iZoomSetting, 100.0).ToString();
+                        atw1.InnerText = CalcZoom(cc.Width, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(atw1);
                     System.Xml.XmlAttribute ath1 = xDoc.CreateAttribute("H");
                     ath1.InnerText = cc.Height.ToString();
                     if (iZoomSetting != ZOOM_NORMAL)
                     {
-                        ath1.InnerText = CalcZoom(cc.Height, iZoomSetting, 100.0).ToString();
+                        ath1.InnerText = CalcZoom(cc.Height, iZoomSetting, ZOOM_NORMAL).ToString();
                     }
                     el41.Attributes.Append(ath1);
                     System.Xml.XmlAttribute atc1 = xDoc.CreateAttribute("Check");
@@ -541,7 +534,7 @@ namespace WindowsApplication1
         }
         private String ExtractZip(string sZipFile, string sTempFolder)
         {
-            string iReturn = "";
+            string sXmlFileName = "";
             try
             {
                 #region ファイル解凍
@@ -566,7 +559,7 @@ namespace WindowsApplication1
                             // several entries match, the last one read wins.
                             if (zEntry.FileName.LastIndexOf(".xml") > 0)
                             {
-                                iReturn = sTempFolder + "\\" + zEntry.FileName;
+                                sXmlFileName = sTempFolder + "\\" + zEntry.FileName;
                             }
 
                             //-----------ZIPファイルの解凍できないバグ-----------
@@ -587,7 +580,7 @@ namespace WindowsApplication1
 
                 // An empty return means no usable XML entry was found. Callers treat "" as "not a
                 // template".
-                if (iReturn == "")
+                if (sXmlFileName == "")
                 {
                     System.Windows.Forms.MessageBox.Show("テンプレートファイルではありません");
                 }
@@ -599,7 +592,7 @@ namespace WindowsApplication1
                 System.Windows.Forms.MessageBox.Show("解凍に失敗しました。圧縮形式でないか、テンプレートファイルではありません\r\n" + ex.Message);
             }
 
-            return iReturn; 
+            return sXmlFileName; 
         }
 
         /// <summary>
@@ -651,15 +644,15 @@ namespace WindowsApplication1
                  #region チェック
 
                     String sGetPath =folderBrowserDialog.SelectedPath + "\\";
-                    String sTempFeild;
-                    sTempFeild = sFileName;
+                    String sBareFileName;
+                    sBareFileName = sFileName;
                     
-                        int idx = sTempFeild.LastIndexOfAny(new char[] { '\\', '/' });
+                        int idx = sBareFileName.LastIndexOfAny(new char[] { '\\', '/' });
                         if (idx >= 0)
                         {
                             // Only the bare file name of the template is kept, and it is combined
                             // with the chosen folder below.
-                            sTempFeild = sTempFeild.Substring(idx + 1);
+                            sBareFileName = sBareFileName.Substring(idx + 1);
                         }
                    
 
@@ -679,14 +672,14 @@ namespace WindowsApplication1
                         // the patient ID. For example, "Form-001.wdd" with ID "123" gives
                         // "Form-123.wdd". Without a '-', the prefix is empty and the name is the
                         // ID alone.
-                        fileName = sTempFeild.Substring(0, sTempFeild.LastIndexOf("-") + 1) + sPTIDs[i];
+                        fileName = sBareFileName.Substring(0, sBareFileName.LastIndexOf("-") + 1) + sPTIDs[i];
                     }
                     else if (csvDataList != null)
                     {
                         // The last 4 characters, the ".wdd" extension, are cut off and a 1-based
                         // row number is added. For example, "Form.wdd" gives "Form-1.wdd",
                         // "Form-2.wdd", and so on.
-                        fileName = sTempFeild.Substring(0, sTempFeild.Length - 4) + "-" + (i + 1).ToString();
+                        fileName = sBareFileName.Substring(0, sBareFileName.Length - 4) + "-" + (i + 1).ToString();
                     }
 
                     // If neither sPTIDs nor csvDataList is set, every page is saved to the same
@@ -815,7 +808,7 @@ namespace WindowsApplication1
 
         private bool CheckCsv(string sFileName)
         {
-            bool iReturn = false;
+            bool bResult = false;
 
             try
             {
@@ -867,7 +860,7 @@ namespace WindowsApplication1
                 System.Xml.XmlNode cl_el = xDoc.GetElementsByTagName("CsvList")[0];
                 if (cl_el != null)
                 {
-                    iReturn = true;
+                    bResult = true;
                    
                     csvList = new ArrayList();
                     System.Xml.XmlNodeList inputNodeS = xDoc.GetElementsByTagName("CsvItem");
@@ -879,7 +872,7 @@ namespace WindowsApplication1
                     // インデックス番号0からノードを取り出す
                     for (int j = 0; j < inputNodeS.Count; j++)
                     {
-                        System.Xml.XmlNode inputNode = (System.Xml.XmlNode)inputNodeS[j];
+                        System.Xml.XmlNode inputNode = inputNodeS[j];
                         if (inputNode.ChildNodes[0] == null)
                         {
                             items[j] = "";
@@ -891,7 +884,7 @@ namespace WindowsApplication1
                     }
                     csvList.Add(items);
                 }
-                return iReturn;
+                return bResult;
             }
             catch
             {

@@ -122,15 +122,15 @@ namespace WindowsApplication1
 						{
 							this.Cursor = Cursors.Default;
 							MessageBox.Show("背景画像ファイルが見つかりません。\r\n元となるテンプレートファイルが削除されたか移動された可能性があります。\r\nテンプレートを指定し直して下さい。", "BRILELIX");
-							var selectAxsTemplate = new OpenFileDialog();
-							selectAxsTemplate.Filter = "WDTファイル(*.wdt)|*.wdt";
-							selectAxsTemplate.Title = "テンプレートファイルを開く";
-							selectAxsTemplate.RestoreDirectory = true;
-							if(selectAxsTemplate.ShowDialog() == DialogResult.OK)
+							var openTemplateDialog = new OpenFileDialog();
+							openTemplateDialog.Filter = "WDTファイル(*.wdt)|*.wdt";
+							openTemplateDialog.Title = "テンプレートファイルを開く";
+							openTemplateDialog.RestoreDirectory = true;
+							if(openTemplateDialog.ShowDialog() == DialogResult.OK)
 							{
 								// The image is looked for in the folder of the template the user
 								// picked, under the same file name as before.
-								psImageFileName = Path.GetDirectoryName(selectAxsTemplate.FileName) + "\\" + Path.GetFileName(psImageFileName);
+								psImageFileName = Path.GetDirectoryName(openTemplateDialog.FileName) + "\\" + Path.GetFileName(psImageFileName);
 								if(System.IO.File.Exists(psImageFileName))
 								{
 									pictureBox1.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(psImageFileName)), false, false);
@@ -242,15 +242,15 @@ namespace WindowsApplication1
 					// by the longer side. For example, a client width of 800 and an image width of
 					// 1600 give gScale 0.5 and gMag 2.
 					if (pbSize.Width > pictureBox1.ClientSize.Height) {
-						gScale = (float)pictureBox1.ClientSize.Width / (float)pictureBox1.Image.Width;
-						gMag = (float)pictureBox1.Image.Width / (float)pictureBox1.ClientSize.Width;
+						gScale = (float)pictureBox1.ClientSize.Width / pictureBox1.Image.Width;
+						gMag = (float)pictureBox1.Image.Width / pictureBox1.ClientSize.Width;
 					} else {
-						gScale = (float)pictureBox1.ClientSize.Height / (float)pictureBox1.Image.Height;
-						gMag = (float)pictureBox1.Image.Height / (float)pictureBox1.ClientSize.Height;
+						gScale = (float)pictureBox1.ClientSize.Height / pictureBox1.Image.Height;
+						gMag = (float)pictureBox1.Image.Height / pictureBox1.ClientSize.Height;
 					}
 					// The per-axis factors are always taken, whichever side set gScale.
-					gMagX = (float)pictureBox1.Image.Width / (float)pictureBox1.ClientSize.Width;
-					gMagY = (float)pictureBox1.Image.Height / (float)pictureBox1.ClientSize.Height;
+					gMagX = (float)pictureBox1.Image.Width / pictureBox1.ClientSize.Width;
+					gMagY = (float)pictureBox1.Image.Height / pictureBox1.ClientSize.Height;
 
 					// 背景画像のサイズを元にフォームサイズを変更
 					ResetPictureBox();
@@ -336,30 +336,27 @@ namespace WindowsApplication1
 
 				#region LabelText情報をテンプレートファイルから取得
 
-				XmlNodeList wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("LabelText");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				XmlNodeList wdtControlList = wdtXmlDoc.GetElementsByTagName("LabelText");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// LabelTextを生成し、プロパティをセットして表示する
-					pictureBox1.Controls.Add(LabelTextFromXml(wdtLabelText, Lock, sPTID, isDocFile));
+					pictureBox1.Controls.Add(LabelTextFromXml(wdtControlList[cnt], Lock, sPTID, isDocFile));
 				}
 
 				#endregion
 				#region CustomCheckBox情報をテンプレートファイルから取得
-				wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("CustomCheckbox");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				wdtControlList = wdtXmlDoc.GetElementsByTagName("CustomCheckbox");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// CustomCheckboxを生成し、プロパティをセットして表示する
-					pictureBox1.Controls.Add(CustomCheckboxFromXml(wdtLabelText, Lock));
+					pictureBox1.Controls.Add(CustomCheckboxFromXml(wdtControlList[cnt], Lock));
 				}
 
 				#endregion
 				
 				#region CustomCircle情報をテンプレートファイルから取得
-				wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("CustomCircle");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				wdtControlList = wdtXmlDoc.GetElementsByTagName("CustomCircle");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// CustomCircleを生成し、プロパティをセットして表示する
-					pictureBox1.Controls.Add(CustomCircleFromXml(wdtLabelText, Lock));
+					pictureBox1.Controls.Add(CustomCircleFromXml(wdtControlList[cnt], Lock));
 				}
 
 				#endregion
@@ -367,11 +364,11 @@ namespace WindowsApplication1
 				// Every LabelText on the page gets the same first row and is switched to CSV mode.
 				// Check boxes and circles are left as they are.
 				if(csvList != null && csvList.Count > 0) {
-					string[] item = csvList[0] as string[];
+					string[] headerRow = csvList[0] as string[];
 					for(int cnt = 0; cnt < pictureBox1.Controls.Count; cnt++) {
 						if(pictureBox1.Controls[cnt] is DocControlLib.LabelText) {
 							DocControlLib.LabelText lb = (DocControlLib.LabelText)pictureBox1.Controls[cnt];
-							lb.CsvList = item;
+							lb.CsvList = headerRow;
 							lb.CsvMode = true;
 						}
 					}
@@ -436,27 +433,24 @@ namespace WindowsApplication1
 
 				#region LabelText情報をテンプレートファイルから取得
 
-				XmlNodeList wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("LabelText");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
-					controlList.Add(LabelTextFromXml(wdtLabelText, Lock, PTID, isDocFile));
+				XmlNodeList wdtControlList = wdtXmlDoc.GetElementsByTagName("LabelText");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
+					controlList.Add(LabelTextFromXml(wdtControlList[cnt], Lock, PTID, isDocFile));
 				}
 
 				#endregion
 				#region CustomCheckBox情報をテンプレートファイルから取得
-				wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("CustomCheckbox");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				wdtControlList = wdtXmlDoc.GetElementsByTagName("CustomCheckbox");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// CustomCheckboxを生成し、プロパティをセットしてリストに追加する
-					controlList.Add(CustomCheckboxFromXml(wdtLabelText, Lock));
+					controlList.Add(CustomCheckboxFromXml(wdtControlList[cnt], Lock));
 				}
 				#endregion
 				#region CustomCircle情報をテンプレートファイルから取得
-				wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("CustomCircle");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				wdtControlList = wdtXmlDoc.GetElementsByTagName("CustomCircle");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// CustomCircleを生成し、プロパティをセットしてリストに追加する
-					controlList.Add(CustomCircleFromXml(wdtLabelText, Lock));
+					controlList.Add(CustomCircleFromXml(wdtControlList[cnt], Lock));
 				}
 
 				#endregion
@@ -522,9 +516,9 @@ namespace WindowsApplication1
 
 				#region LabelText情報をテンプレートファイルから取得
 
-				XmlNodeList wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("LabelText");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				XmlNodeList wdtControlList = wdtXmlDoc.GetElementsByTagName("LabelText");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
+					XmlNode wdtLabelText = wdtControlList[cnt];
 					DocControlLib.LabelText label = new DocControlLib.LabelText();
 					XmlAttribute attribute = wdtLabelText.Attributes["X"];
 					label.Left = int.Parse(attribute.InnerText);
@@ -686,19 +680,17 @@ namespace WindowsApplication1
 
 				#endregion
 				#region CustomCheckBox情報をテンプレートファイルから取得
-				wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("CustomCheckbox");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				wdtControlList = wdtXmlDoc.GetElementsByTagName("CustomCheckbox");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// CustomCheckboxを生成し、プロパティをセットしてリストに追加する
-					controlList.Add(CustomCheckboxFromXml(wdtLabelText, Lock));
+					controlList.Add(CustomCheckboxFromXml(wdtControlList[cnt], Lock));
 				}
 				#endregion
 				#region CustomCircle情報をテンプレートファイルから取得
-				wdtLabelTextList = wdtXmlDoc.GetElementsByTagName("CustomCircle");
-				for(int cnt = 0; cnt < wdtLabelTextList.Count; cnt++) {
-					XmlNode wdtLabelText = wdtLabelTextList[cnt];
+				wdtControlList = wdtXmlDoc.GetElementsByTagName("CustomCircle");
+				for(int cnt = 0; cnt < wdtControlList.Count; cnt++) {
 					// CustomCircleを生成し、プロパティをセットしてリストに追加する
-					controlList.Add(CustomCircleFromXml(wdtLabelText, Lock));
+					controlList.Add(CustomCircleFromXml(wdtControlList[cnt], Lock));
 				}
 
 				#endregion

@@ -98,12 +98,12 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 			{
 				if(list[i] is LabelText)
 				{
-					LabelText text = (LabelText)list[i];
+					LabelText labelText = (LabelText)list[i];
 					// Only labels with an empty Relation are redrawn, against the other controls
 					// of the same page.
-					if(text.Relation == "")
+					if(labelText.Relation == "")
 					{
-						text.RelationDrawMojiretsu(iControls);
+						labelText.RelationDrawMojiretsu(iControls);
 					}
 				}
 			}
@@ -116,8 +116,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 			list.Clear();
 			for(int i = 0; i < pictureBox1.Controls.Count; i++)
 			{
-				DocControl control = (DocControl)pictureBox1.Controls[i];
-				list.Add(control);
+				list.Add((DocControl)pictureBox1.Controls[i]);
 			}
 			pictureBox1.Refresh();
 		}
@@ -153,7 +152,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 			}
 			pictureBox1.Update();
 		}
-        private void GetWolfData(string sTable, string sField, string sKey, string sKeyValue, DocControlLib.LabelText obj, bool DocFlg)
+        private void GetWolfData(string sTable, string sField, string sKey, string sKeyValue, DocControlLib.LabelText labelText, bool DocFlg)
         {
             try
             {
@@ -176,9 +175,9 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
                 // With DocFlg true, existing text survives when the query returns no rows.
                 if(!DocFlg)
                 {
-                    obj.TextMessage = "";
-                    obj.textBox1.Text = "";
-                    obj.SText = "";
+                    labelText.TextMessage = "";
+                    labelText.textBox1.Text = "";
+                    labelText.SText = "";
                 }
                 if(sTable == "NO_TABLE")
                 {
@@ -235,7 +234,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 					sSql = "SELECT " + sField + " FROM " + sTable + " WHERE " + sKey + " = '" + sKeyValueSql + "' AND " + sField + " <> '' AND SAKJOKBN <> '1'";
                 }
                 // Set before any rows are read, so the label knows which mode the rows arrive in.
-                obj.PluralDataBind = bPuralReturn;
+                labelText.PluralDataBind = bPuralReturn;
                 NpgsqlCommand cmd = new NpgsqlCommand(sSql, conn);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 if (dr != null)
@@ -267,49 +266,49 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
                         }
                         if (bPuralReturn)
                         {
-                            if (obj.ConvertString != null && obj.ConvertString != "")
+                            if (labelText.ConvertString != null && labelText.ConvertString != "")
                             {
                                 // ConvertString is read as "value|replacement" pairs joined by
                                 // ';'. With "1|Male;2|Female" and sData "2", "Female" is added. If
                                 // no pair matches, the raw value is added. sData is escaped, so
                                 // dots or brackets in the data match literally.
                                 Regex reg = new Regex("(?:^|;)" + Regex.Escape(sData) + @"\|(.*?)(?:$|;)");
-                                Match m = reg.Match(obj.ConvertString);
+                                Match m = reg.Match(labelText.ConvertString);
                                 if (m.Success)
                                 {
-                                    obj.DataAdd = m.Groups[1].Value;
+                                    labelText.DataAdd = m.Groups[1].Value;
                                 }
                                 else
                                 {
-                                    obj.DataAdd = sData;
+                                    labelText.DataAdd = sData;
                                 }
                             }
                             else
                             {
-                                obj.DataAdd = sData;
+                                labelText.DataAdd = sData;
                             }
                         }
                         else
                         {
-							obj.SText = sData;
+							labelText.SText = sData;
 							// StringIndex picks one character; below zero keeps the whole value.
 							// From "12345" with index 1 you get "2", or "4" when SetRight counts
 							// from the right end (5-1-1=3). An index at or past the length gives
 							// an empty string.
-							if(obj.StringIndex >= 0)
+							if(labelText.StringIndex >= 0)
 							{
 								//文字列の指定文字は1桁で、取り出し位置は0からの取りだし
-								string TempStr = obj.SText;
-								if(TempStr.Length > obj.StringIndex)
+								string TempStr = labelText.SText;
+								if(TempStr.Length > labelText.StringIndex)
 								{
 									//2桁目以降で分割出力する文字列が数字の場合の処理を追加
-									if(obj.SetRight)
-										obj.SText = TempStr.Substring(TempStr.Length-1-obj.StringIndex ,1);
+									if(labelText.SetRight)
+										labelText.SText = TempStr.Substring(TempStr.Length-1-labelText.StringIndex ,1);
 									else
-										obj.SText = TempStr.Substring(obj.StringIndex ,1);
+										labelText.SText = TempStr.Substring(labelText.StringIndex ,1);
 								}
 								else
-									obj.SText = "";
+									labelText.SText = "";
 							}
 							// A single-value field takes only the first row, so each query's ORDER
 							// BY decides which row wins. For DS2001 and BMI that is the newest
@@ -323,21 +322,21 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
                     // untouched when DocFlg is true.
                     if (bPuralReturn && nCnt == 1)
                     {
-						obj.SText = sData;
-						if(obj.StringIndex >= 0)
+						labelText.SText = sData;
+						if(labelText.StringIndex >= 0)
 						{
 							//文字列の指定文字は1桁で、取り出し位置は0からの取りだし
-							string TempStr = obj.SText;
-							if(TempStr.Length > obj.StringIndex)
+							string TempStr = labelText.SText;
+							if(TempStr.Length > labelText.StringIndex)
 							{
 								//2桁目以降で分割出力する文字列が数字の場合の処理を追加
-								if(obj.SetRight)
-									obj.SText = TempStr.Substring(TempStr.Length-1-obj.StringIndex ,1);
+								if(labelText.SetRight)
+									labelText.SText = TempStr.Substring(TempStr.Length-1-labelText.StringIndex ,1);
 								else
-									obj.SText = TempStr.Substring(obj.StringIndex ,1);
+									labelText.SText = TempStr.Substring(labelText.StringIndex ,1);
 							}
 							else
-								obj.SText = "";
+								labelText.SText = "";
 						}
 					}
                 }
@@ -437,8 +436,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
         private SetUpInfo initSetUpInfo()
         {
             SetUpInfo t = new SetUpInfo();
-            t.minHeight = 8;
-            t.minWidth = 8;
+            t.minHeight = LABELTEXT_HEIGHT_MIN;
+            t.minWidth = LABELTEXT_WIDTH_MIN;
             t.priority = true;
             return t;
         }
@@ -682,12 +681,12 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             Bitmap bmp = new Bitmap(Path.GetFullPath(filename));
             // This side effect sets the binary image for automatic field placement.
             this.ToGrayScaleImage(bmp);
-            Size gImageSizeOrg = bmp.Size;
+            Size imageSize = bmp.Size;
             bmp.Dispose();
 
-            return gImageSizeOrg;
+            return imageSize;
         }
-        private bool isResiteredCheckBoxList(CheckBoxInfo s)
+        private bool isResiteredCheckBoxList(CheckBoxInfo cbox)
         {
             if (pictureBox1.Controls.Count == 0)
             {
@@ -697,10 +696,10 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 if (pictureBox1.Controls[idx1] is CustomCheckbox)
                 {
-                    CustomCheckbox ss = (CustomCheckbox)pictureBox1.Controls[idx1];
+                    CustomCheckbox checkBox = (CustomCheckbox)pictureBox1.Controls[idx1];
                     // Start and end are inclusive, so 10 to 19 means width 10. The same rule
                     // matches labels below.
-                    if (s.StartX == ss.Left && s.StartY == ss.Top && (s.EndX - s.StartX + 1) == ss.Width && (s.EndY - s.StartY + 1) == ss.Height)
+                    if (cbox.StartX == checkBox.Left && cbox.StartY == checkBox.Top && (cbox.EndX - cbox.StartX + 1) == checkBox.Width && (cbox.EndY - cbox.StartY + 1) == checkBox.Height)
                     {
                         return true;
                     }
@@ -708,7 +707,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             }
             return false;
         }
-        private bool isResiteredBlockBoxList(BlockBoxInfo s)
+        private bool isResiteredBlockBoxList(BlockBoxInfo blockBox)
         {
             //返却値true：該当のコントロールはすでに登録済み
             if (pictureBox1.Controls.Count == 0)
@@ -719,8 +718,8 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 if (pictureBox1.Controls[idx1] is LabelText)
                 {
-                    LabelText t = (LabelText)pictureBox1.Controls[idx1];
-                    if (s.StartX == t.Left && s.StartY == t.Top && (s.EndX - s.StartX + 1) == t.Width && (s.EndY - s.StartY + 1) == t.Height)
+                    LabelText labelText = (LabelText)pictureBox1.Controls[idx1];
+                    if (blockBox.StartX == labelText.Left && blockBox.StartY == labelText.Top && (blockBox.EndX - blockBox.StartX + 1) == labelText.Width && (blockBox.EndY - blockBox.StartY + 1) == labelText.Height)
                     {
                         return true;
                     }
@@ -833,16 +832,16 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 				clientSize.Height -= (clientSize.Height + gTopPositionPx - gViewImageSize.Height);
 			}
 
-			Point point4 = new Point(0, 0);
+			Point location = new Point(0, 0);
 			if (gLeftPositionPx < 0)
 			{
-				point4.X -= gLeftPositionPx;
+				location.X -= gLeftPositionPx;
 			}
 			if (gTopPositionPx < 0)
 			{
-				point4.Y -= gTopPositionPx;
+				location.Y -= gTopPositionPx;
 			}
-			return new Rectangle(point4, clientSize);
+			return new Rectangle(location, clientSize);
 		}
         #endregion
 
@@ -855,8 +854,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 if (this.pictureBox1.Image != null)
                 {
-                    DialogResult dr = MessageBox.Show("保存されていないテンプレートは破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo);
-                    if (dr == DialogResult.Yes)
+                    if (MessageBox.Show("保存されていないテンプレートは破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.テンプレートTToolStripMenuItem_Click(sender, e);
                     }
@@ -870,8 +868,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 if (this.pictureBox1.Image != null)
                 {
-                    DialogResult dr = MessageBox.Show("保存されていない帳票は破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo);
-                    if (dr == DialogResult.Yes)
+                    if (MessageBox.Show("保存されていない帳票は破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.帳票DToolStripMenuItem_Click(sender, e);
                     }
@@ -888,8 +885,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 if (this.pictureBox1.Image != null)
                 {
-                    DialogResult dr = MessageBox.Show("保存されていない帳票は破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo);
-                    if (dr == DialogResult.Yes)
+                    if (MessageBox.Show("保存されていない帳票は破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.テンプレートTToolStripMenuItem1_Click(sender, e);
                     }
@@ -903,8 +899,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
             {
                 if (this.pictureBox1.Image != null)
                 {
-                    DialogResult dr = MessageBox.Show("保存されていない帳票は破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo);
-                    if (dr == DialogResult.Yes)
+                    if (MessageBox.Show("保存されていない帳票は破棄されますがよろしいですか？", "BRILELIX", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.帳票DToolStripMenuItem1_Click(sender, e);
                     }
@@ -933,8 +928,7 @@ private CustomCircle CustomCircleFromXml(XmlNode wdtXmlControl, bool Lock)
 			// Answering No cancels the close, so nothing below is cleared.
 			if( msg != "" )
 			{
-                DialogResult dr = MessageBox.Show(msg, "BRILELIX", MessageBoxButtons.YesNo);
-                if (dr == DialogResult.No)
+                if (MessageBox.Show(msg, "BRILELIX", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     e.Cancel = true;
                 }
