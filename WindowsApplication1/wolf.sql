@@ -1,4 +1,4 @@
--- WOLF DB (database wolf) のテーブル。Form1.8.cs GetWolfData と DBItemList.xml が使う列だけ。
+-- WOLF DB (database wolf) のテーブル。Form1.DatabaseAndStartup.cs GetWolfData と DBItemList.xml が使う列だけ。
 -- 患者
 CREATE TABLE dsm001 (ptinf_ptid text PRIMARY KEY, ptinf_name text, ptinf_birthday date, ptinf_sex text);
 -- 身体情報 (身長 cm・体重 kg は文字列)

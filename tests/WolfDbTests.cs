@@ -46,7 +46,7 @@ namespace BrilelixTests
 			return "DataBind=\"" + field + "\" Table=\"" + table + "\" Field=\"" + field + "\" Key=\"" + key + "\" Convert=\"" + conv + "\" " + more;
 		}
 
-		// A template (.wdt) as Form1.6.cs writes its XML, with a blank 800x600 form image beside it; labels are named 1..n.
+		// A template (.wdt) as Form1.TemplateSave.cs writes its XML, with a blank 800x600 form image beside it; labels are named 1..n.
 		string Template(params string[] binds)
 		{
 			string path = Path.Combine(dir, "form.wdt");
