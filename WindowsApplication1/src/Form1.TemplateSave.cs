@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
-using dsp = System.Windows.Forms;
 namespace WindowsApplication1
 {
     public partial class Form1 : System.Windows.Forms.Form
