@@ -61,9 +61,18 @@ namespace BrilelixTests
 			Assert.True(right.IsInputKey);
 			Assert.Equal(new Point(11, 9), lt.Location);
 
-			Ui.Fire(lt, "KeyUp", new KeyEventArgs(Keys.Delete));
-			Assert.DoesNotContain(lt, pb.Controls.Cast<Control>());
-			Assert.True(lt.IsDisposed);
+			// the focused label, then a focused checkbox: keys still reach the form after each delete
+			LabelText other = Place(pb, "2", 10, 100);
+			CustomCheckbox ck = new CustomCheckbox { Location = new Point(10, 200) };
+			pb.Controls.Add(ck);
+			foreach (Control c in new Control[] { lt, ck }) {
+				c.Focus();
+				Ui.Fire(c, "KeyUp", new KeyEventArgs(Keys.Delete));
+				Application.DoEvents();
+				Assert.True(c.IsDisposed);
+				Assert.True(host.ContainsFocus);
+			}
+			Assert.Equal(new Control[] { other }, pb.Controls.Cast<Control>());
 			host.Close();
 		}
 

@@ -276,8 +276,12 @@ namespace DocControlLib
 		}
 
 		public virtual void Delete() {
+			Form form = this.ContainsFocus ? this.FindForm() : null;
 			this.Parent.Controls.Remove(this);
 			this.Dispose();
+			if (form != null) {
+				form.Focus();
+			}
 		}
 
 		/// <summary>
