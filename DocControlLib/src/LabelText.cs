@@ -2096,13 +2096,8 @@ namespace DocControlLib
 			削除DToolStripMenuItem_Click(sender, e);
 		}
 		public override void Delete() {
-			// Removes from the parent before disposing; the form then hands the focus on.
-			Form form = this.ContainsFocus ? this.FindForm() : null;
-			this.Parent.Controls.Remove(this);
-			this.Dispose();	//resizer = nothingの場合の処置
-			if (form != null) {
-				form.Focus();
-			}
+			// DocControl.Delete removes it from the parent, disposes it and hands the focus on to the form.
+			base.Delete();	//resizer = nothingの場合の処置
 		}
 
 		/// <summary>
